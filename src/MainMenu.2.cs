@@ -388,6 +388,11 @@ public partial class MainMenu : MonoBehaviour
 		}
 
 		
+		double revengedcheck = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["firstlogin"]);
+		// Each page switch writes "2" to firstlogin, so returning to the menu does not count as a
+		// first login again; firstlogin is read just above. The switch runs before the daily reward
+		// and no-energy canvases open below, so both stay open on arrival.
+		Character_Activated();
 		double checkenergy = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["energy"]);
 		
 		// With under 1 energy the no-energy canvas opens either way. Ad readiness decides whether
@@ -466,7 +471,6 @@ public partial class MainMenu : MonoBehaviour
 		this.releaseversion.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["apkrelease"];
 		
 		
-		double revengedcheck = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["firstlogin"]);
 		// A stored 1 marks the first login of the day. The welcome text names the player and the
 		// ten energy they were given.
 		if(revengedcheck == 1)
@@ -477,10 +481,6 @@ public partial class MainMenu : MonoBehaviour
 		}
 		
 		
-		// Each page switch writes "2" to firstlogin, so returning to the menu does not count as a
-		// first login again. This call also closes the daily reward and no-energy canvases opened
-		// above.
-		Character_Activated();
 		// 1 returns to the arena page and 2 to the ranked page. Any other value stays on the
 		// character page.
 		double justfoughtcheck = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["justfought"]);

@@ -7,27 +7,8 @@ using UnityEngine.SceneManagement;
 /// Main menu handler for the two leaderboard buttons. It has no data of its own; everything comes
 /// from the string table on the "Main Library" object.
 /// </summary>
-public class MainMenu : MonoBehaviour
+public partial class MainMenu : MonoBehaviour
 { 
-	/// <summary>
-	/// Player level kept as a double.
-	/// </summary>
-	double level = 0;
-	/// <summary>
-	/// Leaderboard rows are assigned in the Inspector, top rank first. Each row must hold name,
-	/// level and prize Text components in that order.
-	/// </summary>
-	public GameObject first;
-	public GameObject second;
-	public GameObject third;
-	public GameObject fourth;
-	public GameObject fifth;
-	public GameObject sixth;
-	public GameObject seventh;
-	public GameObject eighth;
-	public GameObject ninth;
-	public GameObject tenth;
-	
 	/// <summary>
 	/// Rebuilds the "highest level" board. It sets the heading, tags numeric prizes with the
 	/// country code, then writes name, level and prize into rows first to tenth. The tagging has to
