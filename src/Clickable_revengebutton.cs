@@ -75,9 +75,8 @@ public class Clickable_revengebutton : MonoBehaviour
 				// Unlike the fight buttons, a "no energy" reply is not special-cased. It goes
 				// through the parsing below and fails at the maintenance Parse.
 				playerDetails = w.text.Split(';');
-				// No "mcharacter" field is read for revenge, so the library keeps whatever value
-				// was stored before.
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mname"] = GetDataValue(playerDetails[0],"mname:");
+				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mcharacter"] = GetDataValue(playerDetails[0],"mcharacter:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mlevel"] = GetDataValue(playerDetails[0],"mlevel:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mrare"] = GetDataValue(playerDetails[0],"mrare:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mcoinswinnable"] = GetDataValue(playerDetails[0],"mcoinswinnable:");
@@ -94,16 +93,15 @@ public class Clickable_revengebutton : MonoBehaviour
 		
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["opponent"] = GetDataValue(playerDetails[0],"opponent:");	
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["opponentlevel"] = GetDataValue(playerDetails[0],"opponentlevel:");		
-				// Here "result" comes from the "result:" key, whereas the fight buttons read
-				// "datetime:".
-				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["result"] = GetDataValue(playerDetails[0],"result:");
+				// As for the fight buttons, the "result" slot is filled from the "datetime:" field.
+				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["result"] = GetDataValue(playerDetails[0],"datetime:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coinslost"] = GetDataValue(playerDetails[0],"coinslost:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["revenged"] = GetDataValue(playerDetails[0],"revenged:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["opponentdisplayname"] = GetDataValue(playerDetails[0],"opponentdisplayname:");
 				
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["opponent2"] = GetDataValue(playerDetails[0],"opponent2:");	
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["opponentlevel2"] = GetDataValue(playerDetails[0],"opponentlevel2:");		
-				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["result2"] = GetDataValue(playerDetails[0],"result2:");
+				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["result2"] = GetDataValue(playerDetails[0],"datetime2:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coinslost2"] = GetDataValue(playerDetails[0],"coinslost2:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["revenged2"] = GetDataValue(playerDetails[0],"revenged2:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["opponentdisplayname2"] = GetDataValue(playerDetails[0],"opponentdisplayname2:");

@@ -154,6 +154,7 @@ public partial class MainMenu : MonoBehaviour
         // The leaderboard hides the no-energy canvas, so an overlay left by the arena does not
         // show through.
         Canvas_noenergy.enabled = false;
+        Canvas_Bonuses.enabled = false;
         GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["firstlogin"] = "2";
         rewardedVideo.interactable = false;
         rewardedVideo2.interactable = false;

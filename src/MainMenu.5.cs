@@ -350,7 +350,7 @@ if (itemslotvalue == "0")
 {
 GameObject displayed = availableslots[i];
 Image[] emptyslot = displayed.GetComponentsInChildren<Image>();
-emptyslot[2].sprite = Resources.Load <Sprite>("Images/"); 
+emptyslot[0].sprite = Resources.Load <Sprite>("Images/"); 
 Text[] emptynumbers = displayed.GetComponentsInChildren<Text>();
 emptynumbers[0].text = string.Empty;
 emptynumbers[1].text = string.Empty;

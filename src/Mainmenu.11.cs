@@ -202,7 +202,7 @@ public partial class MainMenu : MonoBehaviour
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["character"] = character;
 				string desiredCharacter = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["character"];
 				Image ChimgCS = Character_Image_Character_Sheet.GetComponent<Image> ();
-				// The same sprite path "Images/<character>" is applied to all four sheets.
+				// The same sprite path "Images/<character>" is applied to all five sheets, as Start does.
 				// character must match a sprite name under Resources/Images.
 				ChimgCS.sprite = Resources.Load<Sprite> ("Images/" + desiredCharacter);
 				Image ChimgES = Character_Image_Equipment_Sheet.GetComponent<Image> ();
@@ -211,6 +211,8 @@ public partial class MainMenu : MonoBehaviour
 				ChimgMS.sprite = Resources.Load<Sprite> ("Images/" + desiredCharacter);
 				Image ChimgAS = Character_Image_Arena_Sheet.GetComponent<Image> ();
 				ChimgAS.sprite = Resources.Load<Sprite> ("Images/" + desiredCharacter);
+				Image ChimgRS = Character_Image_Ranked_Sheet.GetComponent<Image> ();
+				ChimgRS.sprite = Resources.Load<Sprite> ("Images/" + desiredCharacter);
 				// This flag is set only after the server accepts the name and all sheets show the
 				// new character.
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["justregistered"] = "1";

@@ -458,10 +458,11 @@ public class TheLibrary : MonoBehaviour
         strings.Add("coinslost2", "blank");
         strings.Add("revenged2", "blank");
         strings.Add("opponentdisplayname2", "blank");
-        // Five leaderboards of ten ranks each, every rank with displayname, level and prize keys.
-        // Keys are board prefix, field, then rank, for example rank 4 on the coins board is
-        // "topcoinsdisplayname4", "topcoinslevel4" and "topcoinsprize4". Ranks run from 1 to 10
-        // with no rank 0.
+        // Five leaderboards of ten ranks each, every rank with displayname, value and prize keys,
+        // named as the Leaderboard coroutine and the boards read them. The value key is "level"
+        // on the two level boards and bare on the others, for example rank 4 on the coins board is
+        // "topcoinsdisplayname4", "topcoins4" and "topcoinsprize4". Ranks run from 1 to 10 with
+        // no rank 0.
         strings.Add("topleveldisplayname1", "blank");
         strings.Add("toplevellevel1", "blank");
         strings.Add("toplevelprize1", "blank");
@@ -495,65 +496,65 @@ public class TheLibrary : MonoBehaviour
         // Coins board; its prefix is also the start of "topcoinscollected", so prefix matching on
         // key text must compare the whole field name to keep the two boards apart.
         strings.Add("topcoinsdisplayname1", "blank");
-        strings.Add("topcoinslevel1", "blank");
+        strings.Add("topcoins1", "blank");
         strings.Add("topcoinsprize1", "blank");
         strings.Add("topcoinsdisplayname2", "blank");
-        strings.Add("topcoinslevel2", "blank");
+        strings.Add("topcoins2", "blank");
         strings.Add("topcoinsprize2", "blank");
         strings.Add("topcoinsdisplayname3", "blank");
-        strings.Add("topcoinslevel3", "blank");
+        strings.Add("topcoins3", "blank");
         strings.Add("topcoinsprize3", "blank");
         strings.Add("topcoinsdisplayname4", "blank");
-        strings.Add("topcoinslevel4", "blank");
+        strings.Add("topcoins4", "blank");
         strings.Add("topcoinsprize4", "blank");
         strings.Add("topcoinsdisplayname5", "blank");
-        strings.Add("topcoinslevel5", "blank");
+        strings.Add("topcoins5", "blank");
         strings.Add("topcoinsprize5", "blank");
         strings.Add("topcoinsdisplayname6", "blank");
-        strings.Add("topcoinslevel6", "blank");
+        strings.Add("topcoins6", "blank");
         strings.Add("topcoinsprize6", "blank");
         strings.Add("topcoinsdisplayname7", "blank");
-        strings.Add("topcoinslevel7", "blank");
+        strings.Add("topcoins7", "blank");
         strings.Add("topcoinsprize7", "blank");
         strings.Add("topcoinsdisplayname8", "blank");
-        strings.Add("topcoinslevel8", "blank");
+        strings.Add("topcoins8", "blank");
         strings.Add("topcoinsprize8", "blank");
         strings.Add("topcoinsdisplayname9", "blank");
-        strings.Add("topcoinslevel9", "blank");
+        strings.Add("topcoins9", "blank");
         strings.Add("topcoinsprize9", "blank");
         strings.Add("topcoinsdisplayname10", "blank");
-        strings.Add("topcoinslevel10", "blank");
+        strings.Add("topcoins10", "blank");
         strings.Add("topcoinsprize10", "blank");
         // Collected coins board, same three fields per rank.
         strings.Add("topcoinscollecteddisplayname1", "blank");
-        strings.Add("topcoinscollectedlevel1", "blank");
+        strings.Add("topcoinscollected1", "blank");
         strings.Add("topcoinscollectedprize1", "blank");
         strings.Add("topcoinscollecteddisplayname2", "blank");
-        strings.Add("topcoinscollectedlevel2", "blank");
+        strings.Add("topcoinscollected2", "blank");
         strings.Add("topcoinscollectedprize2", "blank");
         strings.Add("topcoinscollecteddisplayname3", "blank");
-        strings.Add("topcoinscollectedlevel3", "blank");
+        strings.Add("topcoinscollected3", "blank");
         strings.Add("topcoinscollectedprize3", "blank");
         strings.Add("topcoinscollecteddisplayname4", "blank");
-        strings.Add("topcoinscollectedlevel4", "blank");
+        strings.Add("topcoinscollected4", "blank");
         strings.Add("topcoinscollectedprize4", "blank");
         strings.Add("topcoinscollecteddisplayname5", "blank");
-        strings.Add("topcoinscollectedlevel5", "blank");
+        strings.Add("topcoinscollected5", "blank");
         strings.Add("topcoinscollectedprize5", "blank");
         strings.Add("topcoinscollecteddisplayname6", "blank");
-        strings.Add("topcoinscollectedlevel6", "blank");
+        strings.Add("topcoinscollected6", "blank");
         strings.Add("topcoinscollectedprize6", "blank");
         strings.Add("topcoinscollecteddisplayname7", "blank");
-        strings.Add("topcoinscollectedlevel7", "blank");
+        strings.Add("topcoinscollected7", "blank");
         strings.Add("topcoinscollectedprize7", "blank");
         strings.Add("topcoinscollecteddisplayname8", "blank");
-        strings.Add("topcoinscollectedlevel8", "blank");
+        strings.Add("topcoinscollected8", "blank");
         strings.Add("topcoinscollectedprize8", "blank");
         strings.Add("topcoinscollecteddisplayname9", "blank");
-        strings.Add("topcoinscollectedlevel9", "blank");
+        strings.Add("topcoinscollected9", "blank");
         strings.Add("topcoinscollectedprize9", "blank");
         strings.Add("topcoinscollecteddisplayname10", "blank");
-        strings.Add("topcoinscollectedlevel10", "blank");
+        strings.Add("topcoinscollected10", "blank");
         strings.Add("topcoinscollectedprize10", "blank");
         // Level increase board. The "toplevel" prefix is shared with the level board above, so the
         // same care about matching whole key names applies.
@@ -590,34 +591,34 @@ public class TheLibrary : MonoBehaviour
         // Score board, the last group; any new key added after it still has to avoid repeating an
         // existing name because of Add.
         strings.Add("topscoredisplayname1", "blank");
-        strings.Add("topscorelevel1", "blank");
+        strings.Add("topscore1", "blank");
         strings.Add("topscoreprize1", "blank");
         strings.Add("topscoredisplayname2", "blank");
-        strings.Add("topscorelevel2", "blank");
+        strings.Add("topscore2", "blank");
         strings.Add("topscoreprize2", "blank");
         strings.Add("topscoredisplayname3", "blank");
-        strings.Add("topscorelevel3", "blank");
+        strings.Add("topscore3", "blank");
         strings.Add("topscoreprize3", "blank");
         strings.Add("topscoredisplayname4", "blank");
-        strings.Add("topscorelevel4", "blank");
+        strings.Add("topscore4", "blank");
         strings.Add("topscoreprize4", "blank");
         strings.Add("topscoredisplayname5", "blank");
-        strings.Add("topscorelevel5", "blank");
+        strings.Add("topscore5", "blank");
         strings.Add("topscoreprize5", "blank");
         strings.Add("topscoredisplayname6", "blank");
-        strings.Add("topscorelevel6", "blank");
+        strings.Add("topscore6", "blank");
         strings.Add("topscoreprize6", "blank");
         strings.Add("topscoredisplayname7", "blank");
-        strings.Add("topscorelevel7", "blank");
+        strings.Add("topscore7", "blank");
         strings.Add("topscoreprize7", "blank");
         strings.Add("topscoredisplayname8", "blank");
-        strings.Add("topscorelevel8", "blank");
+        strings.Add("topscore8", "blank");
         strings.Add("topscoreprize8", "blank");
         strings.Add("topscoredisplayname9", "blank");
-        strings.Add("topscorelevel9", "blank");
+        strings.Add("topscore9", "blank");
         strings.Add("topscoreprize9", "blank");
         strings.Add("topscoredisplayname10", "blank");
-        strings.Add("topscorelevel10", "blank");
+        strings.Add("topscore10", "blank");
         strings.Add("topscoreprize10", "blank");
     }
 }
