@@ -76,6 +76,9 @@ public static class Player
             {
                 MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
                 if (m is null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
+                // A script's button field named after the method (meleebutton for melee) is the
+                // button wired to it; one that can't be pressed calls nothing.
+                if (script.GetType().GetField(method + "button")?.GetValue(script) is Button b && (!b.interactable || !b.enabled)) return true;
                 m.Invoke(script, null);
                 return true;
             }

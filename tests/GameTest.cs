@@ -37,10 +37,31 @@ public abstract class GameTest : IDisposable
     }
 
     protected Fighter Hero => world.Account("player@example.com");
+    protected Fighter Opponent(int id) => world.Fighters.First(f => f.Id == id);
     protected static Dictionary<string, string> Table => GameObject.Find("Main Library").GetComponent<TheLibrary>().strings;
     protected static MainMenu Menu => GameObject.Find("Main Camera").GetComponent<MainMenu>();
     protected static string TextOf(string obj, int index = 0) => GameObject.Find(obj).GetComponentsInChildren<Text>()[index].text;
     protected static bool Shown(string canvas) => GameObject.Find(canvas).GetComponent<Canvas>().enabled;
+
+    protected static Image ImageOf(string obj, int index = 0) => GameObject.Find(obj).GetComponentsInChildren<Image>()[index];
+
+    /// <summary>What the game printed while the action ran.</summary>
+    protected static string Output(Action action)
+    {
+        TextWriter old = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try { action(); }
+        finally { Console.SetOut(old); }
+        return printed.ToString();
+    }
+
+    /// <summary>A fresh start of the program, as after closing it.</summary>
+    protected void Restart()
+    {
+        StandIn.Reset();
+        Scenes.Register();
+    }
 
     /// <summary>The program's start: the title screen.</summary>
     protected void Start()

@@ -182,15 +182,24 @@ namespace UnityEngine
         /// A wait moves the stand-in's own clock on instead of holding for real seconds.</summary>
         public static void RunUntilIdle()
         {
+            bool settled = false;
             for (int n = 0; n < 100000 && !QuitRequested; n++)
             {
                 if (!Busy())
                 {
-                    if (coroutines.Count == 0) return;
+                    // One more frame once all is done, as Unity's frames go on: Update sees the latest state.
+                    if (coroutines.Count == 0)
+                    {
+                        if (settled) return;
+                        settled = true;
+                        Frame();
+                        continue;
+                    }
                     Task[] replies = coroutines.Select(c => c.waitingOn).OfType<WWW>().Where(w => !w.isDone).Select(w => w.task).ToArray();
                     if (replies.Length > 0) Task.WaitAny(replies, 20000);
                     else time = Math.Max(time, coroutines.Min(c => c.resumeAt));
                 }
+                settled = false;
                 Frame();
             }
         }
