@@ -36,7 +36,8 @@ public static class Player
                     toggle.isOn = !toggle.isOn;
                     break;
                 case "press":
-                    StandIn.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), target, true));
+                    if (!Enum.TryParse(target, true, out KeyCode key)) return "no key " + target;
+                    StandIn.PressKey(key);
                     break;
                 case "click":
                     if (!Click(target)) return "nothing here has " + target;
@@ -57,11 +58,10 @@ public static class Player
                     return Help;
             }
         }
-        catch (Exception e) when (!(e is ArgumentException && command == "press"))
+        catch (Exception e)
         {
             StandIn.Report(e is TargetInvocationException t ? t.InnerException : e);
         }
-        catch (ArgumentException) { return "no key " + target; }
         StandIn.Frame();
         StandIn.RunUntilIdle();
         return string.Empty;

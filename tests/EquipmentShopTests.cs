@@ -66,7 +66,7 @@ public class EquipmentShopTests : GameTest
         Assert.Equal("2", Table["finalarmor"]);
         Assert.Equal("+2", TextOf("equippedArmor"));
         Assert.Equal("Armor", TextOf("Helm"));
-        Assert.All(new[] { "Helm", "Weapon" }, s => Assert.Equal((Color32)Color.white, (Color32)Highlight(s)));
+        Assert.All(new[] { "Helm", "Weapon" }, s => Assert.Equal((Color32)new Color(1, 1, 1), (Color32)Highlight(s)));
     }
 
     [Fact]
@@ -78,7 +78,7 @@ public class EquipmentShopTests : GameTest
         Assert.Equal("Sword", Table["inventory2type"]);
         Assert.Equal("Sword", Hero.Slots[1].Type);
         GameObject.Find("inventory5").GetComponent<Draggable>().Dragging();
-        Assert.All(new[] { "Helm", "Chest", "Legs", "Shield", "Ring", "Belt", "Boots", "Weapon" }, s => Assert.Equal((Color32)Color.white, (Color32)Highlight(s)));
+        Assert.All(new[] { "Helm", "Chest", "Legs", "Shield", "Ring", "Belt", "Boots", "Weapon" }, s => Assert.Equal((Color32)new Color(1, 1, 1), (Color32)Highlight(s)));
         Assert.Contains("wrong item", Output(() => Do("drag inventory5 Helm")));
         Assert.True(Hero.Slots[12].Empty);
     }

@@ -28,7 +28,7 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public static Color white => new Color(1, 1, 1);
+        internal static Color white => new Color(1, 1, 1);
     }
 
     public struct Color32
@@ -158,7 +158,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isDone => task.IsCompleted;
+        internal bool isDone => task.IsCompleted;
         public string text { get { task.Wait(); return body; } }
         public string error { get { task.Wait(); return failure; } }
     }

@@ -25,15 +25,12 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => !(o is null) && !o.IsDead;
         public override bool Equals(object other) => other is Object o ? this == o : other is null && IsDead;
         public override int GetHashCode() => base.GetHashCode();
 
         public static Object Instantiate(Object original)
         {
-            if (original is GameObject go) return go.Clone(null);
-            if (original is Component c) return c.gameObject.Clone(null).GetComponent(c.GetType());
-            return original;
+            return original is GameObject go ? go.Clone(null) : original;
         }
 
         public static void Destroy(Object obj)
@@ -65,8 +62,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -75,8 +70,6 @@ namespace UnityEngine
             components.Add(transform);
             StandIn.objects.Add(this);
         }
-
-        public GameObject gameObject => this;
 
         // Returns the live object of that name (ignoring case; "parent/child" follows the path);
         // where there is none it makes one, standing in for the scene that is not written.
