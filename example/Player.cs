@@ -71,17 +71,16 @@ public static class Player
     static bool Click(string method)
     {
         if (StoreOnly.Contains(method)) return false;
-        foreach (GameObject go in StandIn.Objects)
-            foreach (MonoBehaviour script in StandIn.ComponentsOf(go).OfType<MonoBehaviour>().Where(s => s.gameObject == go))
-            {
-                MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
-                if (m is null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
-                // A script's button field named after the method (meleebutton for melee) is the
-                // button wired to it; one that can't be pressed calls nothing.
-                if (script.GetType().GetField(method + "button")?.GetValue(script) is Button b && (!b.interactable || !b.enabled)) return true;
-                m.Invoke(script, null);
-                return true;
-            }
+        foreach (MonoBehaviour script in StandIn.Components.OfType<MonoBehaviour>())
+        {
+            MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
+            if (m is null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
+            // A script's button field named after the method (meleebutton for melee) is the
+            // button wired to it; one that can't be pressed calls nothing.
+            if (script.GetType().GetField(method + "button")?.GetValue(script) is Button b && (!b.interactable || !b.enabled)) return true;
+            m.Invoke(script, null);
+            return true;
+        }
         return false;
     }
 
@@ -99,7 +98,7 @@ public static class Player
         Draggable draggable = item.GetComponent<Draggable>();
         draggable.Dragging();
         PointerEventData pointer = new PointerEventData { pointerDrag = item };
-        foreach (IDropHandler h in StandIn.ComponentsOf(slot).Where(c => c.gameObject == slot).OfType<IDropHandler>()) h.OnDrop(pointer);
+        foreach (IDropHandler h in StandIn.Components.Where(c => c.gameObject == slot).OfType<IDropHandler>()) h.OnDrop(pointer);
         draggable.EndDrag();
     }
 
@@ -107,7 +106,7 @@ public static class Player
     // the buttons that can't be pressed.
     public static string Screen()
     {
-        var all = StandIn.Objects.SelectMany(o => StandIn.ComponentsOf(o).Where(c => c.gameObject == o)).ToList();
+        var all = StandIn.Components;
         StringBuilder screen = new StringBuilder("scene: " + StandIn.Scene + "\n");
         screen.Append("canvases: ").AppendLine(string.Join(", ", all.OfType<Canvas>().Where(c => c.enabled).Select(c => c.name)));
         foreach (Text text in all.OfType<Text>().Where(t => t.enabled && t.text.Trim().Length > 0))

@@ -90,6 +90,7 @@ namespace GameServer
         public Fighter Account(string email) =>
             Fighters.FirstOrDefault(f => f.Email != null && string.Equals(f.Email, email, StringComparison.OrdinalIgnoreCase));
 
+        string MaintenanceFlag => Maintenance ? "1" : "0";
         static string N(double d) => d.ToString(CultureInfo.InvariantCulture);
         static string Clean(string s) => (s ?? string.Empty).Replace("|", " ").Replace(";", " ");
         static string Keyed(IEnumerable<(string key, string value)> pairs) => string.Join("|", pairs.Select(p => p.key + ":" + Clean(p.value)));
@@ -132,7 +133,7 @@ namespace GameServer
                     case "unitymmcashnotitem.php": return CashNotItem(me, F("currentitem"));
                     case "unitymmfightdefeat.php":
                         EndFight(me);
-                        return Maintenance ? "1" : "0";
+                        return MaintenanceFlag;
                     case "unitymmfightwinnerranked.php": return WinnerRanked(me);
                     case "unitymmfightdefeatranked.php": return DefeatRanked(me);
                     case "unitymmvideowatched.php":
@@ -151,11 +152,11 @@ namespace GameServer
 
         string CheckVersion(string version) => Keyed(new[]
         {
-            ("maintenance", Maintenance ? "1" : "0"), ("eta", MaintenanceEta), ("message", MaintenanceMessage),
+            ("maintenance", MaintenanceFlag), ("eta", MaintenanceEta), ("message", MaintenanceMessage),
             ("version", version == Version ? Version : "wrong"),
         });
 
-        public double[] Totals(Fighter f)
+        double[] Totals(Fighter f)
         {
             double[] totals = new double[9];
             foreach (Item item in f.Slots.Skip(12))
@@ -244,12 +245,14 @@ namespace GameServer
         Fighter Target(string id, bool monstersToo) =>
             Fighters.FirstOrDefault(f => f.Id.ToString() == id && (monstersToo || !f.Monster));
 
-        double Winnable(Fighter me) => me.Ranked ? 0 : me.Target.Monster ? me.Target.Coins : Math.Floor(me.Target.Coins / 10);
+        // A monster's coins, or a tenth of another player's; nothing in a ranked fight.
+        static double CoinsWinnable(Fighter target) => target.Monster ? target.Coins : Math.Floor(target.Coins / 10);
+        double Winnable(Fighter me) => me.Ranked ? 0 : CoinsWinnable(me.Target);
 
         string Opponent(Fighter me, bool withRanked)
         {
             Fighter t = me.Target;
-            var pairs = new List<(string, string)> { ("mname", t.Monster ? "Monster" : t.Name) };
+            var pairs = new List<(string, string)> { ("mname", t.Name) };
             if (withRanked) pairs.Add(("mranked", me.Ranked ? "1" : "0"));
             pairs.Add(("mcharacter", t.Character));
             pairs.Add(("mlevel", t.Level.ToString()));
@@ -269,7 +272,7 @@ namespace GameServer
             me.Target = target;
             me.Ranked = ranked;
             if (revenge != null) revenge.Revenged = "1";
-            return Opponent(me, false) + "|" + Keyed(DefenceBlock(me, revenge != null)) + "|maintenance:" + (Maintenance ? "1" : "0");
+            return Opponent(me, false) + "|" + Keyed(DefenceBlock(me, revenge != null)) + "|maintenance:" + MaintenanceFlag;
         }
 
         string Revenge(Fighter me, string defense)
@@ -287,7 +290,7 @@ namespace GameServer
                 {
                     ("targets_id", f.Id.ToString()), ("targets_displayname", f.Monster ? string.Empty : f.Name),
                     ("targets_npcname", f.Monster ? "Monster" : string.Empty), ("targets_level", f.Level.ToString()),
-                    ("targets_rare", f.Rare.ToString()), ("targets_coins", N(f.Monster ? f.Coins : Math.Floor(f.Coins / 10))),
+                    ("targets_rare", f.Rare.ToString()), ("targets_coins", N(CoinsWinnable(f))),
                     ("players_coins", N(me.Coins)),
                 }) + ";"));
         }
@@ -328,7 +331,7 @@ namespace GameServer
             me.Slots[s] = new Item();
             me.Coins += value;
             me.CoinsCollected += value;
-            return Maintenance ? "1" : "0";
+            return MaintenanceFlag;
         }
 
         string WinnerRanked(Fighter me)
@@ -345,7 +348,7 @@ namespace GameServer
             double loss = Math.Min(5, me.Score);
             me.Score -= loss;
             EndFight(me);
-            return "maintenance:" + (Maintenance ? "1" : "0") + "|scorechange:" + N(loss);
+            return "maintenance:" + MaintenanceFlag + "|scorechange:" + N(loss);
         }
 
         string Upgrade(Fighter me, Func<string, string> f)
@@ -355,7 +358,7 @@ namespace GameServer
             return "upgradeisago";
         }
 
-        public static double LevelCost(double level) => Math.Floor(level * ((level - 1) * ((1 / level) + 0.5)) + 5);
+        static double LevelCost(double level) => Math.Floor(level * ((level - 1) * ((1 / level) + 0.5)) + 5);
 
         string UpgradeLevel(Fighter me)
         {
@@ -417,7 +420,7 @@ namespace GameServer
             int from = Array.IndexOf(SlotNames, inventory), to = Array.IndexOf(SlotNames, slot);
             if (from < 0 || from >= 12 || to < 12) return "wrong slot";
             (me.Slots[from], me.Slots[to]) = (me.Slots[to], me.Slots[from]);
-            return Keyed(TotalsBlock(me)) + "|maintenance:" + (Maintenance ? "1" : "0");
+            return Keyed(TotalsBlock(me)) + "|maintenance:" + MaintenanceFlag;
         }
 
         string Tsl(Fighter me)

@@ -46,10 +46,11 @@ namespace UnityEngine
             prefabs[path] = prefab;
         }
 
-        /// <summary>The live objects, in the order they came into being.</summary>
-        public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed).ToList();
-
         public static string PathOf(GameObject go) => go.Path;
+
+        /// <summary>Every live object's own components, in the order the objects came into being.</summary>
+        public static IEnumerable<Component> Components =>
+            objects.Where(o => !o.destroyed).SelectMany(o => o.components).Where(c => !c.IsDead).ToList();
 
         /// <summary>Every component of the object and its descendants, depth first.</summary>
         public static IEnumerable<Component> ComponentsOf(GameObject go) => go.GetComponentsAll<Component>();
@@ -125,13 +126,11 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Scripts() =>
-            objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => !s.IsDead && s.enabled).ToList();
+        static List<MonoBehaviour> Scripts() => Components.OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
 
         /// <summary>One frame: Start and Update, the coroutines that can go on, then destroys and a scene load.</summary>
         public static void Frame()
         {
-            Input.down.Clear();
             Input.down.UnionWith(Input.pending);
             Input.pending.Clear();
             if (!(UI.InputField.pendingFocus is null)) { UI.InputField.focused = UI.InputField.pendingFocus; UI.InputField.pendingFocus = null; }
