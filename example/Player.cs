@@ -1,6 +1,7 @@
 // Unity's part of the game: the player's input and the screen. Each typed command is followed by
 // frames until nothing is pending (replies, waits, a scene load).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -75,9 +76,10 @@ public static class Player
         {
             MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
             if (m is null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
-            // A script's button field named after the method (meleebutton for melee) is the
-            // button wired to it; one that can't be pressed calls nothing.
-            if (script.GetType().GetField(method + "button")?.GetValue(script) is Button b && (!b.interactable || !b.enabled)) return true;
+            // The button wired to the method (in the fight scenes, the script's field named after
+            // it: meleebutton for melee) calls nothing while it can't be pressed.
+            Button b = Scenes.Wired.GetValueOrDefault(method) ?? script.GetType().GetField(method + "button")?.GetValue(script) as Button;
+            if (b != null && (!b.interactable || !b.enabled)) return true;
             m.Invoke(script, null);
             return true;
         }
@@ -102,8 +104,8 @@ public static class Player
         draggable.EndDrag();
     }
 
-    // The screen: the scene, the enabled canvases, each shown Text with its object's path, and
-    // the buttons that can't be pressed.
+    // The screen: the scene, the enabled canvases, each shown Text and each input field holding
+    // text with its object's path, and the buttons that can't be pressed.
     public static string Screen()
     {
         var all = StandIn.Components;
@@ -112,6 +114,8 @@ public static class Player
         foreach (Text text in all.OfType<Text>().Where(t => t.enabled && t.text.Trim().Length > 0))
             screen.Append("  ").Append(StandIn.PathOf(text.gameObject)).Append(": ")
                 .AppendLine(Regex.Replace(text.text, "<[^>]*>", string.Empty).Replace("\n", " ").Trim());
+        foreach (InputField field in all.OfType<InputField>().Where(f => !string.IsNullOrEmpty(f.text)))
+            screen.Append("  ").Append(StandIn.PathOf(field.gameObject)).Append(": ").AppendLine(field.text);
         screen.Append("can't be pressed: ").Append(string.Join(", ",
             all.OfType<Button>().Where(b => !b.interactable || !b.enabled).Select(b => StandIn.PathOf(b.gameObject))));
         return screen.ToString();

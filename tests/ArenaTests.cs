@@ -77,6 +77,8 @@ public class ArenaTests : GameTest
         Assert.Equal(("10", "10"), (TextOf("Energy"), TextOf("Energyranked")));
         Assert.False(Shown("Canvas_noenergy"));
         Assert.Equal(10, Hero.Energy);
+        Do("click Character_Activated", "click watchadvert");
+        Assert.Equal(10, Hero.Energy);
     }
 
     [Theory]
@@ -93,6 +95,8 @@ public class ArenaTests : GameTest
         Do("click surrender", "click leavefightasloser");
         Assert.Equal(date, TextOf("Defense" + defence, 2));
         Assert.False(GameObject.Find("Defense" + defence).GetComponentInChildren<Button>().interactable);
+        Do("click OnClick_Defense" + defence);
+        Assert.Equal("Main", StandIn.Scene);
     }
 
     [Fact]

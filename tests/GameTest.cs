@@ -82,10 +82,10 @@ public abstract class GameTest : IDisposable
         }
     }
 
-    protected void LogIn()
+    protected void LogIn(string email = "player@example.com", string password = "secret")
     {
         Start();
-        Do("type email player@example.com", "type password secret", "click LoginButton");
+        Do("type email " + email, "type password " + password, "click LoginButton");
         Assert.Equal("Main", StandIn.Scene);
     }
 }

@@ -26,8 +26,8 @@ public class MainMenuTests : GameTest
         Assert.Equal("15", TextOf("Energy"));
         Assert.Equal("40", TextOf("Score"));
         Assert.Equal("2", TextOf("PotionsInShop"));
-        Assert.Equal("+2", TextOf("equipStamina"));
-        Assert.Equal(string.Empty, TextOf("equipStrength"));
+        Assert.Equal("+2", TextOf("equippedStamina"));
+        Assert.Equal(string.Empty, TextOf("equippedStrength"));
         Assert.Equal(new[] { "Brutus", "6", "2026-12-13 18:40", "12", "Revenge" }, Enumerable.Range(0, 5).Select(i => TextOf("Defense1", i)));
         Assert.True(ButtonOf("Defense1").interactable);
         Assert.Equal(Table["randomwhitestat1"], TextOf("RandomWhite"));
@@ -75,8 +75,9 @@ public class MainMenuTests : GameTest
         Assert.True(GameObject.Find("ResetButton").GetComponent<Button>().enabled);
         Assert.Equal("5", TextOf("ResetButton"));
         Table["coins"] = "5";
-        Do("click Shop_Activated");
+        Do("click Shop_Activated", "click purchaseReset");
         Assert.False(GameObject.Find("ResetButton").GetComponent<Button>().enabled);
+        Assert.Equal(120, Hero.Coins);
     }
 
     [Fact]
@@ -86,6 +87,8 @@ public class MainMenuTests : GameTest
         foreach (string stat in Stats)
         {
             string before = TextOf(stat);
+            Do("click Upgrade_" + stat + "_Reverse");
+            Assert.Equal((before, "6"), (TextOf(stat), TextOf("PointsLeft")));
             Do("click Upgrade_" + stat);
             Assert.Equal((double.Parse(before) + 1).ToString(), TextOf(stat));
             Assert.Equal("5", TextOf("PointsLeft"));
@@ -153,6 +156,8 @@ public class MainMenuTests : GameTest
         Assert.Equal("Resistance", Table["inventory4stat5"]);
         Assert.Equal("Shield", Hero.Slots[3].Type);
         Assert.False(Shown("Canvas_Bonuses"));
+        Do("click Click_TSL_Confirm");
+        Assert.Equal("Claimed", TextOf("TSL_Button"));
         Restart();
         LogIn();
         Assert.Equal("Already Claimed", TextOf("TSL_Button"));
@@ -188,8 +193,7 @@ public class MainMenuTests : GameTest
     [Fact]
     public void ANewPlayerPicksAPortraitAndAName()
     {
-        Hero.JustRegistered = 0;
-        LogIn();
+        LogIn("new@example.com", "new");
         Assert.True(Shown("Canvas_NewPlayer"));
         Do("click female2");
         Assert.False(Shown("Canvas_NewPlayer"));
@@ -206,7 +210,12 @@ public class MainMenuTests : GameTest
             Assert.Equal("Images/female2", SpriteOf("Character_Image_" + sheet + "_Sheet"));
         Assert.Equal("1", Table["justregistered"]);
         Assert.False(Shown("Canvas_SetName"));
-        Assert.Equal(("Newbie", "female2", 1), (Hero.Name, Hero.Character, Hero.JustRegistered));
+        var newbie = world.Account("new@example.com");
+        Assert.Equal(("Newbie", "female2", 1), (newbie.Name, newbie.Character, newbie.JustRegistered));
+        Restart();
+        LogIn("new@example.com", "new");
+        Assert.False(Shown("Canvas_NewPlayer"));
+        Assert.Equal("Newbie", TextOf("CharacterName"));
     }
 
     [Fact]

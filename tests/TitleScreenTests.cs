@@ -140,7 +140,7 @@ public class TitleScreenTests : GameTest
         Assert.Equal("Sly", Table["opponentdisplayname2"]);
         Assert.StartsWith("Version 1.0", Table["updates"]);
         Assert.Equal("5", TextOf("Stamina"));
-        Assert.Equal("+2", TextOf("equipStamina"));
+        Assert.Equal("+2", TextOf("equippedStamina"));
     }
 
     [Theory]

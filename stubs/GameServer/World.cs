@@ -80,9 +80,11 @@ namespace GameServer
             Add(new Fighter { Id = 103, Name = "Monster", Character = "dragon", Monster = true, Level = 6, Coins = 30, Rare = 3, Role = 1, Stats = new double[] { 5, 2, 0, 0, 5, 1, 1, 2, 1 } });
             Fighter brutus = Add(new Fighter { Id = 201, Email = "brutus@example.com", Password = "brutus", Name = "Brutus", Character = "male2", Level = 6, Coins = 300, Score = 80, CoinsCollected = 210, LevelsGained = 1, Stats = new double[] { 8, 3, 0, 0, 6, 1, 2, 2, 1 } });
             Fighter morgana = Add(new Fighter { Id = 202, Email = "morgana@example.com", Password = "morgana", Name = "Morgana", Character = "female1", Level = 4, Coins = 150, Score = 55, CoinsCollected = 90, LevelsGained = 3, Role = 2, Stats = new double[] { 0, 1, 7, 3, 4, 1, 1, 0, 2 } });
-            Fighter sly = Add(new Fighter { Id = 203, Email = "sly@example.com", Password = "sly", Name = "Sly", Character = "male3", Level = 8, Coins = 500, Score = 120, CoinsCollected = 340, LevelsGained = 0, Stats = new double[] { 9, 5, 1, 1, 7, 2, 3, 3, 1 } });
+            Fighter sly = Add(new Fighter { Id = 203, Email = "sly@example.com", Password = "sly", Name = "Sly", Character = "male3", Level = 8, Coins = 500, Score = 120, CoinsCollected = 340, LevelsGained = 0, Stats = new double[] { 9, 5, 1, 1, 7, 2, 3, 2, 1 } });
             hero.Defences.Add(new Defence { Opponent = brutus.Id.ToString(), Level = "6", DateTime = "2026-12-13 18:40", CoinsLost = "12", DisplayName = "Brutus" });
             hero.Defences.Add(new Defence { Opponent = sly.Id.ToString(), Level = "8", DateTime = "2026-12-12 09:05", CoinsLost = "9", DisplayName = "Sly" });
+            // An account that has just registered: level 1, no stats spent, no items, no name yet.
+            Add(new Fighter { Id = 204, Email = "new@example.com", Password = "new", JustRegistered = 0 });
         }
 
         Fighter Add(Fighter f) { Fighters.Add(f); return f; }
@@ -283,9 +285,10 @@ namespace GameServer
             return StartFight(me, Target(def.Opponent, false), false, def);
         }
 
+        // A player is listed as an opponent and on the boards once a name is chosen (JustRegistered 1).
         string Fights(Fighter me)
         {
-            return string.Concat(Fighters.Where(f => f != me && (f.Monster || Math.Abs(f.Level - me.Level) <= 5)).Select(f =>
+            return string.Concat(Fighters.Where(f => f != me && f.JustRegistered == 1 && (f.Monster || Math.Abs(f.Level - me.Level) <= 5)).Select(f =>
                 Keyed(new[]
                 {
                     ("targets_id", f.Id.ToString()), ("targets_displayname", f.Monster ? string.Empty : f.Name),
@@ -295,7 +298,7 @@ namespace GameServer
                 }) + ";"));
         }
 
-        string RankedFights(Fighter me) => string.Concat(Fighters.Where(f => f != me && !f.Monster).Select(f =>
+        string RankedFights(Fighter me) => string.Concat(Fighters.Where(f => f != me && f.JustRegistered == 1 && !f.Monster).Select(f =>
             Keyed(new[] { ("targets_id", f.Id.ToString()), ("targets_displayname", f.Name), ("targets_level", f.Level.ToString()), ("targets_score", N(f.Score)) }) + ";"));
 
         void EndFight(Fighter me) { me.FightId = 0; me.Target = null; }
@@ -434,7 +437,7 @@ namespace GameServer
 
         string Leaderboards()
         {
-            var players = Fighters.Where(f => !f.Monster).ToList();
+            var players = Fighters.Where(f => !f.Monster && f.JustRegistered == 1).ToList();
             var pairs = new List<(string, string)>();
             void Board(string prefix, string valueKey, Func<Fighter, double> value)
             {
