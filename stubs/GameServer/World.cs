@@ -286,9 +286,11 @@ namespace GameServer
         }
 
         // A player is listed as an opponent and on the boards once a name is chosen (JustRegistered 1).
+        IEnumerable<Fighter> Listed => Fighters.Where(f => f.JustRegistered == 1);
+
         string Fights(Fighter me)
         {
-            return string.Concat(Fighters.Where(f => f != me && f.JustRegistered == 1 && (f.Monster || Math.Abs(f.Level - me.Level) <= 5)).Select(f =>
+            return string.Concat(Listed.Where(f => f != me && (f.Monster || Math.Abs(f.Level - me.Level) <= 5)).Select(f =>
                 Keyed(new[]
                 {
                     ("targets_id", f.Id.ToString()), ("targets_displayname", f.Monster ? string.Empty : f.Name),
@@ -298,7 +300,7 @@ namespace GameServer
                 }) + ";"));
         }
 
-        string RankedFights(Fighter me) => string.Concat(Fighters.Where(f => f != me && f.JustRegistered == 1 && !f.Monster).Select(f =>
+        string RankedFights(Fighter me) => string.Concat(Listed.Where(f => f != me && !f.Monster).Select(f =>
             Keyed(new[] { ("targets_id", f.Id.ToString()), ("targets_displayname", f.Name), ("targets_level", f.Level.ToString()), ("targets_score", N(f.Score)) }) + ";"));
 
         void EndFight(Fighter me) { me.FightId = 0; me.Target = null; }
@@ -437,7 +439,7 @@ namespace GameServer
 
         string Leaderboards()
         {
-            var players = Fighters.Where(f => !f.Monster && f.JustRegistered == 1).ToList();
+            var players = Listed.Where(f => !f.Monster).ToList();
             var pairs = new List<(string, string)>();
             void Board(string prefix, string valueKey, Func<Fighter, double> value)
             {
