@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Starts a revenge fight against one of two listed defenses. There is no unsaved-stat
-/// recalculation here and no check for a "no energy" reply.
+/// recalculation here. A "no energy" reply zeroes the local energy and shows the no-energy canvas.
 /// </summary>
 public class Clickable_revengebutton : MonoBehaviour
 {	
@@ -72,8 +72,14 @@ public class Clickable_revengebutton : MonoBehaviour
 		if(w.error == null)
 		{
 			
-				// Unlike the fight buttons, a "no energy" reply is not special-cased. It goes
-				// through the parsing below and fails at the maintenance Parse.
+				// As for the fight buttons, a "no energy" reply forces local energy to zero; here
+				// the no-energy canvas is shown, as for the local check above.
+				if(w.text == "no energy")
+				{
+					GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["energy"] = "0";
+					GameObject.Find("Canvas_noenergy").GetComponent<Canvas>().enabled = true;
+					yield break;
+				}
 				playerDetails = w.text.Split(';');
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mname"] = GetDataValue(playerDetails[0],"mname:");
 				GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mcharacter"] = GetDataValue(playerDetails[0],"mcharacter:");

@@ -826,6 +826,10 @@ public class Fight : MonoBehaviour
 	
 	public void surrender()
 	{
+		meleebutton.interactable = false;
+		magicbutton.interactable = false;
+		potionbutton.interactable = false;
+		surrenderbutton.interactable = false;
 		WWWForm form = new WWWForm();
 		form.AddField("UserEmail", SceneDataShare.userDataEmail);
 		form.AddField("targetfightid", GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["targetfightid"]);

@@ -924,6 +924,10 @@ public class FightRanked : MonoBehaviour {
 	
 	public void surrender()
 	{
+		meleebutton.interactable = false;
+		magicbutton.interactable = false;
+		potionbutton.interactable = false;
+		surrenderbutton.interactable = false;
 		resetloser();
 
     }

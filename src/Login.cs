@@ -261,7 +261,8 @@ public class Login : MonoBehaviour
 
         File.WriteAllText(Application.persistentDataPath + "/playerInfo.dat", JsonUtility.ToJson(data));
 
-        PlayerPrefs.DeleteAll();
+        PlayerPrefs.DeleteKey("email");
+        PlayerPrefs.DeleteKey("password");
 
         SceneDataShare.userDataEmail = Email;
 

@@ -217,6 +217,9 @@ public partial class MainMenu : MonoBehaviour {
 	}
 
 	IEnumerator itemSold(WWW p) {
+		// The slot of this sale, kept before the first yield so that a sale started before this
+		// reply arrives doesn't change which slot is cleared.
+		string itemsale = this.itemsale;
 		yield return p;
 		if (p.error == null) {
 			string itemValue = p.text;
@@ -242,7 +245,7 @@ public partial class MainMenu : MonoBehaviour {
 				for (int i = 12, j = 0; j < i; j++) {
 			    	GameObject item = inventoryContainer[j];
                 	Image image = item.GetComponent<Image>();
-			    	image.sprite = Resources.Load<Sprite>("Images/blank.png");
+			    	image.sprite = Resources.Load<Sprite>("Images/blank");
 			    	Text[] textElements1 = item.GetComponentsInChildren<Text>();
 			    	textElements1[0].text = string.Empty;
 			    	textElements1[1].text = string.Empty;
@@ -303,7 +306,7 @@ public partial class MainMenu : MonoBehaviour {
 				// get ui element by name
 				GameObject uiElementToUpdate = GameObject.Find(itemsale);
 				Image image = uiElementToUpdate.GetComponent<Image>();
-				image.sprite = Resources.Load<Sprite>("Images/blank.png");
+				image.sprite = Resources.Load<Sprite>("Images/blank");
                 Text[] textElements = uiElementToUpdate.GetComponentsInChildren<Text>();
 			    textElements[0].text = string.Empty;
 			    textElements[1].text = string.Empty;
@@ -522,7 +525,7 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void purchasePotion() {
 		double currentCoins = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
-		if (currentCoins > 10) {
+		if (currentCoins >= 10) {
 		    itembought = 10;
 	        itempurchase = "potion";
 	        WWWForm form = new WWWForm();
@@ -537,7 +540,7 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void purchasePotionBundle() {
 		double currentCoins = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
-		if (currentCoins > 40) {
+		if (currentCoins >= 40) {
 		    itembought = 40;
 	        itempurchase = "potionbundle";
 	        WWWForm form = new WWWForm();

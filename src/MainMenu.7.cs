@@ -14,6 +14,10 @@ public partial class MainMenu : MonoBehaviour {
     /// </summary>
     IEnumerator itemBought(WWW p)
     {
+     // The price and item of this purchase, kept before the first yield so that a purchase
+     // started before this reply arrives doesn't change them.
+     double itembought = this.itembought;
+     string itempurchase = this.itempurchase;
      yield return p;
 
         // The reply is only processed when the request reported no error. A failed request changes
@@ -43,9 +47,9 @@ public partial class MainMenu : MonoBehaviour {
                 Debug.Log("Purchase Success");
 
 
-                // The price comes from itembought rather than from the reply, so itembought must
-                // still hold the price of this purchase when the reply arrives. Every successful
-                // purchase is charged here, before the type-specific branch runs.
+                // The price comes from itembought, kept as this purchase started, rather than from
+                // the reply. Every successful purchase is charged here, before the type-specific
+                // branch runs.
                 double coins = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
                 // The result is not clamped. The server has already rejected purchases the player
                 // cannot afford with "not enough coins".

@@ -187,15 +187,14 @@ public partial class MainMenu : MonoBehaviour
 		}
 	}
 	IEnumerator nameSubmit(WWW w){
+		// The name is read from the input field as the request starts, before the first yield, so
+		// it is the value that was sent even if the field is edited while the request is pending.
+		string InputName = FirstCharacterName.GetComponent<InputField> ().text;
 		yield return w;
 		// A transport error sends the player back to the title screen. Any reply other than
 		// exactly "Name Updated" counts as a taken name.
 		if (w.error == null) {
 			if (w.text == "Name Updated") {
-				// The name is read from the input field again when the response arrives. It is not
-				// the value that was sent, so an edit made while the request was pending is what
-				// gets stored and shown.
-				string InputName = FirstCharacterName.GetComponent<InputField> ().text;
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["displayname"] = InputName.ToString ();
 				Text CN = CharacterName.GetComponentInChildren<Text>();
 				CN.text = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["displayname"];

@@ -36,10 +36,10 @@ public class TheLibrary : MonoBehaviour
 
     void Awake()
     {
-        // The first instance registers itself, persists and fills the tables. Because only this
-        // branch calls Library, the fill happens once per registered instance rather than on every
-        // scene load.
-        if (_instance == null) { _instance = this; DontDestroyOnLoad(this); Library(); }
+        // The first instance, or the one the accessor already found before this Awake, registers
+        // itself, persists and fills the tables. Because only this branch calls Library, the fill
+        // happens once per registered instance rather than on every scene load.
+        if (_instance == null || _instance == this) { _instance = this; DontDestroyOnLoad(this); Library(); }
 
         else if (this != _instance) { Destroy(gameObject); }
     }

@@ -65,6 +65,10 @@ public class ArenaTests : GameTest
         Do("click Character_Activated", "tap AvailableFightsViewport/0");
         Assert.True(Shown("Canvas_noenergy"));
         Assert.Equal(0, Hero.FightId);
+        Table["energy"] = "1";
+        Do("click Character_Activated", "click OnClick_Defense1");
+        Assert.True(Shown("Canvas_noenergy"));
+        Assert.Equal(("Main", "0"), (StandIn.Scene, Table["energy"]));
     }
 
     [Fact]
@@ -155,6 +159,7 @@ public class ArenaTests : GameTest
         FightRow(Goblin);
         Do("click surrender");
         Assert.True(Shown("Canvas_defeat"));
+        Assert.False(Pressable("meleebutton") || Pressable("magicbutton") || Pressable("surrenderbutton"));
         Assert.Equal(0, Hero.FightId);
         Do("click leavefightasloser");
         Assert.True(Shown("Canvas_Arena"));

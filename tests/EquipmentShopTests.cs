@@ -40,6 +40,7 @@ public class EquipmentShopTests : GameTest
         LogIn();
         Do("click Equipment_Activated", "click sell1");
         Assert.Equal("128", TextOf("Coins"));
+        Assert.Equal("Images/blank", ImageOf("inventory1").sprite.name);
         Assert.Equal("0", Table["inventory1itemvalue"]);
         Assert.True(Hero.Slots[0].Empty);
         Do("click Equipment_Activated");
@@ -47,6 +48,7 @@ public class EquipmentShopTests : GameTest
         Assert.Equal(string.Empty, TextOf("inventory1"));
         Do("click sellall");
         Assert.Equal("160", TextOf("Coins"));
+        Assert.Equal("Images/blank", ImageOf("inventory2").sprite.name);
         Assert.Equal(160, Hero.Coins);
         Assert.All(Hero.Slots.Take(12), s => Assert.True(s.Empty));
     }

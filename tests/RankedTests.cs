@@ -50,7 +50,7 @@ public class RankedTests : GameTest
     {
         LogIn();
         RankedFight();
-        Do("click surrender");
+        Do("click surrender", "click surrender", "click melee");
         Assert.True(Shown("Canvas_defeat"));
         Assert.Equal("5 Points Lost", TextOf("Canvas_defeat"));
         Assert.Equal(("35", 35.0), (Table["score"], Hero.Score));

@@ -52,9 +52,10 @@ namespace UnityEngine
 
     public static class Resources
     {
-        // Missing art: a blank sprite named after the path. Other loads: the example's prefabs.
+        // Missing art: a blank sprite named after the path; as in Unity, a path given with a file
+        // extension finds nothing. Other loads: the example's prefabs.
         public static T Load<T>(string path) where T : Object =>
-            typeof(T) == typeof(Sprite) ? (T)(Object)new Sprite { name = path } : Load(path) as T;
+            typeof(T) == typeof(Sprite) ? (System.IO.Path.HasExtension(path) ? null : (T)(Object)new Sprite { name = path }) : Load(path) as T;
 
         public static Object Load(string path) => StandIn.prefabs.TryGetValue(path, out GameObject p) ? p : null;
     }
@@ -96,7 +97,7 @@ namespace UnityEngine
         public static void SetString(string key, string value) => values[key] = value;
         public static string GetString(string key) => values.TryGetValue(key, out string v) ? v : string.Empty;
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteAll() => values.Clear();
+        public static void DeleteKey(string key) => values.Remove(key);
     }
 
     public static class JsonUtility
