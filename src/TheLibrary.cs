@@ -41,7 +41,7 @@ public class TheLibrary : MonoBehaviour
         // happens once per registered instance rather than on every scene load.
         if (_instance == null || _instance == this) { _instance = this; DontDestroyOnLoad(this); Library(); }
 
-        else if (this != _instance) { Destroy(gameObject); }
+        else { Destroy(gameObject); }
     }
 
     /// <summary>

@@ -54,8 +54,11 @@ namespace UnityEngine
     {
         // Missing art: a blank sprite named after the path; as in Unity, a path given with a file
         // extension finds nothing. Other loads: the example's prefabs.
-        public static T Load<T>(string path) where T : Object =>
-            typeof(T) == typeof(Sprite) ? (System.IO.Path.HasExtension(path) ? null : (T)(Object)new Sprite { name = path }) : Load(path) as T;
+        public static T Load<T>(string path) where T : Object
+        {
+            if (typeof(T) != typeof(Sprite)) return Load(path) as T;
+            return Path.HasExtension(path) ? null : (T)(Object)new Sprite { name = path };
+        }
 
         public static Object Load(string path) => StandIn.prefabs.TryGetValue(path, out GameObject p) ? p : null;
     }
