@@ -42,9 +42,9 @@ public class Clickable_fightbutton : MonoBehaviour, IPointerClickHandler, IPoint
 			UnityEngine.UI.Text[] spans = this.GetComponentsInChildren<UnityEngine.UI.Text>();
 			
 			Text tempFightID = spans[1];
-			string tempfightid = tempFightID.text.ToString();
+			string tempfightid = tempFightID.text;
 			Text tempFightNPC = spans[2];
-			string tempfightnpc = tempFightNPC.text.ToString();
+			string tempfightnpc = tempFightNPC.text;
 			
 			GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["targetfightid"] = tempfightid;
 			// Only the exact text "Monster" is sent as is. Any other value is sent as "name".

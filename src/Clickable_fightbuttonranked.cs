@@ -39,9 +39,9 @@ public class Clickable_fightbuttonranked : MonoBehaviour, IPointerClickHandler, 
 		UnityEngine.UI.Text[] spans = this.GetComponentsInChildren<UnityEngine.UI.Text>();
 			
 			Text tempFightID = spans[1];
-			string tempfightid = tempFightID.text.ToString();
+			string tempfightid = tempFightID.text;
 			Text tempFightNPC = spans[2];
-			string tempfightnpc = tempFightNPC.text.ToString();
+			string tempfightnpc = tempFightNPC.text;
 			
 		GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["targetfightid"] = tempfightid;
 		// Only "Monster" is sent literally. Anything else becomes "name".

@@ -259,7 +259,7 @@ public class Fight : MonoBehaviour
 			potionbutton.interactable = false;
 			surrenderbutton.interactable = false;
 			
-			GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+			GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 			combatobject.name = i.ToString();
 			i = i + 1;
 			Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -292,7 +292,7 @@ public class Fight : MonoBehaviour
 			Image[] canvasimages = Canvas_victory.GetComponentsInChildren<Image>();
 			int randvicimages = rng.Next(1, 4);
 			string vicimage = "victory" + randvicimages;
-			canvasimages[1].sprite = (Sprite)Resources.Load<Sprite>("images/" + vicimage);
+			canvasimages[1].sprite = Resources.Load<Sprite>("images/" + vicimage);
 			
 			
 			//Coroutine with timer to let the message sit
@@ -300,7 +300,7 @@ public class Fight : MonoBehaviour
 		} 
 		else
 		{
-			GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+			GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 			combatobject.name = i.ToString();
 			i = i + 1;
 			Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -376,7 +376,7 @@ public class Fight : MonoBehaviour
 			potionbutton.interactable = false;
 			surrenderbutton.interactable = false;
 			
-			GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+			GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 			combatobject.name = i.ToString();
 			i = i + 1;
 			Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -409,7 +409,7 @@ public class Fight : MonoBehaviour
 			Image[] canvasimages = Canvas_victory.GetComponentsInChildren<Image>();
 			int randvicimages = rng.Next(1, 4);
 			string vicimage = "victory" + randvicimages;
-			canvasimages[1].sprite = (Sprite)Resources.Load<Sprite>("images/" + vicimage);
+			canvasimages[1].sprite = Resources.Load<Sprite>("images/" + vicimage);
 			
 			
 			//Coroutine with timer to let the message sit
@@ -417,7 +417,7 @@ public class Fight : MonoBehaviour
 		} 
 		else
 		{
-			GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+			GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 			combatobject.name = i.ToString();
 			i = i + 1;
 			Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -494,7 +494,7 @@ public class Fight : MonoBehaviour
 				potionbutton.interactable = false;
 				surrenderbutton.interactable = false;
 				
-				GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 				combatobject.name = i.ToString();
 				i = i + 1;
 				Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -519,13 +519,13 @@ public class Fight : MonoBehaviour
 				Image[] canvasimages = Canvas_defeat.GetComponentsInChildren<Image>();
 				int randdefimages = rng.Next(1, 4);
 				string defimage = "defeat" + randdefimages;
-				canvasimages[1].sprite = (Sprite)Resources.Load<Sprite>("images/" + defimage);
+				canvasimages[1].sprite = Resources.Load<Sprite>("images/" + defimage);
 				
 				resetloser();
 			} 
 			else
 			{
-				GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 				combatobject.name = i.ToString();
 				i = i + 1;
 				Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -555,7 +555,7 @@ public class Fight : MonoBehaviour
 					health = maxhealth;
 				}
 				
-				GameObject regcombat = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject regcombat = Instantiate(Resources.Load("CombatText")) as GameObject;
 				regcombat.name = i.ToString();
 				i = i + 1;
 				Text[] regtextcomponents = regcombat.GetComponentsInChildren<Text>();
@@ -581,7 +581,7 @@ public class Fight : MonoBehaviour
 					health2 = maxhealth2;
 				}
 				
-				GameObject regcombat2 = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject regcombat2 = Instantiate(Resources.Load("CombatText")) as GameObject;
 				regcombat2.name = i.ToString();
 				i = i + 1;
 				Text[] regtextcomponents2 = regcombat2.GetComponentsInChildren<Text>();
@@ -650,7 +650,7 @@ public class Fight : MonoBehaviour
 				potionbutton.interactable = false;
 				surrenderbutton.interactable = false;
 				
-				GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 				combatobject.name = i.ToString();
 				i = i + 1;
 				Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -675,13 +675,13 @@ public class Fight : MonoBehaviour
 				Image[] canvasimages = Canvas_defeat.GetComponentsInChildren<Image>();
 				int randdefimages = rng.Next(1, 4);
 				string defimage = "defeat" + randdefimages;
-				canvasimages[1].sprite = (Sprite)Resources.Load<Sprite>("images/" + defimage);
+				canvasimages[1].sprite = Resources.Load<Sprite>("images/" + defimage);
 				
 				resetloser();
 			} 
 			else
 			{
-				GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 				combatobject.name = i.ToString();
 				i = i + 1;
 				Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -711,7 +711,7 @@ public class Fight : MonoBehaviour
 					health = maxhealth;
 				}
 				
-				GameObject regcombat = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject regcombat = Instantiate(Resources.Load("CombatText")) as GameObject;
 				regcombat.name = i.ToString();
 				i = i + 1;
 				Text[] regtextcomponents = regcombat.GetComponentsInChildren<Text>();
@@ -737,7 +737,7 @@ public class Fight : MonoBehaviour
 					health2 = maxhealth2;
 				}
 				
-				GameObject regcombat2 = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject regcombat2 = Instantiate(Resources.Load("CombatText")) as GameObject;
 				regcombat2.name = i.ToString();
 				i = i + 1;
 				Text[] regtextcomponents2 = regcombat2.GetComponentsInChildren<Text>();
@@ -800,7 +800,7 @@ public class Fight : MonoBehaviour
 				Text Potions_text = Potions.GetComponentInChildren<Text>();
 				Potions_text.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["potions"];
 
-				GameObject combatobject = (GameObject)Instantiate(Resources.Load("CombatText")) as GameObject;
+				GameObject combatobject = Instantiate(Resources.Load("CombatText")) as GameObject;
 				combatobject.name = i.ToString();
 				i = i + 1;
 				Text[] textcomponents = combatobject.GetComponentsInChildren<Text>();
@@ -926,7 +926,7 @@ public class Fight : MonoBehaviour
 					Text[] canvascomponents = Canvas_RareItem.GetComponentsInChildren<Text>();
 					canvascomponents[1].text = goldwon + " Coins";
 					Image[] canvasimages = Canvas_RareItem.GetComponentsInChildren<Image>();
-					canvasimages[2].sprite = (Sprite)Resources.Load<Sprite>("Images/" + vicimage);
+					canvasimages[2].sprite = Resources.Load<Sprite>("Images/" + vicimage);
 					
 					Text[] canvascomponents2 = Canvas_ItemStats.GetComponentsInChildren<Text>();
 					canvascomponents2[0].text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[stat1];

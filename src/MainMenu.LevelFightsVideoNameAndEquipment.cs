@@ -17,36 +17,36 @@ double coinsspent = double.Parse(GameObject.Find("Main Library").GetComponent<Th
 coinsforupgrade = System.Math.Floor(((level)*(((level-1)*((1/level)+.5))))+5);
 coinsspent = coinsspent-coinsforupgrade;
 GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"] = coinsspent.ToString();
-Text gamecoins = Coins.GetComponentInChildren<Text>() as Text;
+Text gamecoins = Coins.GetComponentInChildren<Text>();
 gamecoins.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"];
-Text Gold = CoinsInShop.GetComponentInChildren<Text>() as Text;
+Text Gold = CoinsInShop.GetComponentInChildren<Text>();
 Gold.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"];
-Text ArenaGold = CoinsInArena.GetComponentInChildren<Text>() as Text;
+Text ArenaGold = CoinsInArena.GetComponentInChildren<Text>();
 ArenaGold.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"];
 level = (double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"])) + 1;
 GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"] = level.ToString();
-Text gamelevel = Level.GetComponentInChildren<Text>() as Text;
+Text gamelevel = Level.GetComponentInChildren<Text>();
 gamelevel.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"];
-Text gamelevel2 = Levelarena.GetComponentInChildren<Text>() as Text;
+Text gamelevel2 = Levelarena.GetComponentInChildren<Text>();
 gamelevel2.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"];
-Text gamelevel3 = Levelranked.GetComponentInChildren<Text>() as Text;
+Text gamelevel3 = Levelranked.GetComponentInChildren<Text>();
 gamelevel3.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"];
 pointsleft = pointsleft+3;
-Text points = PointsLeft.GetComponentInChildren<Text>() as Text;
+Text points = PointsLeft.GetComponentInChildren<Text>();
 points.text = pointsleft.ToString();
 coinsforupgrade = System.Math.Floor(((level)*(((level-1)*((1/level)+.5))))+5);
-Text coinschange = CoinsNeeded.GetComponentInChildren<Text>() as Text;
+Text coinschange = CoinsNeeded.GetComponentInChildren<Text>();
 coinschange.text = coinsforupgrade.ToString();
 if (level >= 10)
 {
 TSL_Button.interactable = true;
-Text tsl = TSL_Button.GetComponentInChildren<Text>() as Text;
+Text tsl = TSL_Button.GetComponentInChildren<Text>();
 tsl.text = "Claim";
 double tsl2 = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["tsl"]);
 if (tsl2 == 1)
 {
 TSL_Button.interactable = false;
-tsl = TSL_Button.GetComponentInChildren<Text>() as Text;
+tsl = TSL_Button.GetComponentInChildren<Text>();
 tsl.text = "Already Claimed";
 }
 }
@@ -170,11 +170,11 @@ availablefight.transform.SetParent(fightsViewport.transform);
 availablefight.transform.localScale= new Vector3(1f, 1f, 1f);
 GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"] = playercoins[i];
 }
-Text gamecoins = Coins.GetComponentInChildren<Text>() as Text;
+Text gamecoins = Coins.GetComponentInChildren<Text>();
 gamecoins.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"];
-Text Gold = CoinsInShop.GetComponentInChildren<Text>() as Text;
+Text Gold = CoinsInShop.GetComponentInChildren<Text>();
 Gold.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"];
-Text ArenaGold = CoinsInArena.GetComponentInChildren<Text>() as Text;
+Text ArenaGold = CoinsInArena.GetComponentInChildren<Text>();
 ArenaGold.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"];
 upgradeButtononArenaPage();
 Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", true);
@@ -269,9 +269,9 @@ if (w.error == null)
 double energy = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["energy"]);
 energy = energy + 10;
 GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["energy"] = energy.ToString();
-Text gameenergy = Energy.GetComponentInChildren<Text>() as Text;
+Text gameenergy = Energy.GetComponentInChildren<Text>();
 gameenergy.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["energy"];
-Text gameenergy2 = Energyranked.GetComponentInChildren<Text>() as Text;
+Text gameenergy2 = Energyranked.GetComponentInChildren<Text>();
 gameenergy2.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["energy"];
 if(Advertisement.IsReady("rewardedVideo")){
 rewardedVideo2text.enabled = false;
@@ -321,8 +321,8 @@ if (z.error == null)
 if (z.text == "Name Updated") // if the name change was successful, update the library, update the screen, disable canvas
 {
 string name_new = NewCharacterName.GetComponent<InputField>().text;
-GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["displayname"] = name_new.ToString();
-Text newName = CharacterName.GetComponentInChildren<Text>() as Text;
+GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["displayname"] = name_new;
+Text newName = CharacterName.GetComponentInChildren<Text>();
 newName.text = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["displayname"];
 Canvas_ChangeName.enabled = false;
 }

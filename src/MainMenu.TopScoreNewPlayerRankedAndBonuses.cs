@@ -195,7 +195,7 @@ public partial class MainMenu : MonoBehaviour
 		// exactly "Name Updated" counts as a taken name.
 		if (w.error == null) {
 			if (w.text == "Name Updated") {
-				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["displayname"] = InputName.ToString ();
+				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["displayname"] = InputName;
 				Text CN = CharacterName.GetComponentInChildren<Text>();
 				CN.text = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["displayname"];
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["character"] = character;
