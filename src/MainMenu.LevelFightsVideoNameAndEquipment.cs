@@ -127,10 +127,8 @@ for(int i = 0; i < contCount;i++)
 Transform child = fightsViewport.transform.GetChild(i);
 Destroy(child.gameObject);
 }
-string alltheFights = w.text;
-fightDetails = alltheFights.Split(';');
-int numberoffights;
-numberoffights = System.Linq.Enumerable.Count(fightDetails);
+fightDetails = w.text.Split(';');
+int numberoffights = fightDetails.Length;
 string[] targetsid = new string[numberoffights];
 string[] targetsdisplayname = new string[numberoffights];
 string[] targetsnpcname = new string[numberoffights];

@@ -69,56 +69,43 @@ public partial class MainMenu : MonoBehaviour {
                 // item in that slot remains.
                 if (itempurchase == "white")
                 {
-                    string playertype = ItemSlot + "type:";
                     string playertype2 = ItemSlot + "type";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playertype2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitetype"];
 
-                    string playeritemvalue = ItemSlot + "itemvalue:";
                     string playeritemvalue2 = ItemSlot + "itemvalue";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemvalue2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhiteitemvalue"];
 
-                    string playeritemrare = ItemSlot + "itemrare:";
                     string playeritemrare2 = ItemSlot + "itemrare";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemrare2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhiteitemrare"];
 
-                    string playerstat1 = ItemSlot + "stat1:";
                     string playerstat12 = ItemSlot + "stat1";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitestat1"];
 
-                    string playervalue1 = ItemSlot + "value1:";
                     string playervalue12 = ItemSlot + "value1";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitevalue1"];
 
-                    string playerstat2 = ItemSlot + "stat2:";
                     string playerstat22 = ItemSlot + "stat2";
                     // These empty strings mark the unused stat lines of a one-stat item.
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat22] = string.Empty;
 
-                    string playervalue2 = ItemSlot + "value2:";
                     string playervalue22 = ItemSlot + "value2";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue22] = string.Empty;
 
-                    string playerstat3 = ItemSlot + "stat3:";
                     string playerstat32 = ItemSlot + "stat3";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat32] = string.Empty;
 
-                    string playervalue3 = ItemSlot + "value3:";
                     string playervalue32 = ItemSlot + "value3";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue32] = string.Empty;
 
-                    string playerstat4 = ItemSlot + "stat4:";
                     string playerstat42 = ItemSlot + "stat4";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat42] = string.Empty;
 
-                    string playervalue4 = ItemSlot + "value4:";
                     string playervalue42 = ItemSlot + "value4";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue42] = string.Empty;
 
-                    string playerstat5 = ItemSlot + "stat5:";
                     string playerstat52 = ItemSlot + "stat5";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat52] = string.Empty;
 
-                    string playervalue5 = ItemSlot + "value5:";
                     string playervalue52 = ItemSlot + "value5";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue52] = string.Empty;
 					
@@ -130,55 +117,42 @@ public partial class MainMenu : MonoBehaviour {
                 // cleared for the same reason as in the white branch.
                 if (itempurchase == "green")
                 {
-                    string playertype = ItemSlot + "type:";
                     string playertype2 = ItemSlot + "type";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playertype2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreentype"];
 
-                    string playeritemvalue = ItemSlot + "itemvalue:";
                     string playeritemvalue2 = ItemSlot + "itemvalue";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemvalue2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenitemvalue"];
 
-                    string playeritemrare = ItemSlot + "itemrare:";
                     string playeritemrare2 = ItemSlot + "itemrare";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemrare2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenitemrare"];
 
-                    string playerstat1 = ItemSlot + "stat1:";
                     string playerstat12 = ItemSlot + "stat1";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenstat1"];
 
-                    string playervalue1 = ItemSlot + "value1:";
                     string playervalue12 = ItemSlot + "value1";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenvalue1"];
 
-                    string playerstat2 = ItemSlot + "stat2:";
                     string playerstat22 = ItemSlot + "stat2";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat22] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenstat2"];
 
-                    string playervalue2 = ItemSlot + "value2:";
                     string playervalue22 = ItemSlot + "value2";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue22] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenvalue2"];
 
-                    string playerstat3 = ItemSlot + "stat3:";
                     string playerstat32 = ItemSlot + "stat3";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat32] = string.Empty;
 
-                    string playervalue3 = ItemSlot + "value3:";
                     string playervalue32 = ItemSlot + "value3";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue32] = string.Empty;
 
-                    string playerstat4 = ItemSlot + "stat4:";
                     string playerstat42 = ItemSlot + "stat4";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat42] = string.Empty;
 
-                    string playervalue4 = ItemSlot + "value4:";
                     string playervalue42 = ItemSlot + "value4";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue42] = string.Empty;
 
-                    string playerstat5 = ItemSlot + "stat5:";
                     string playerstat52 = ItemSlot + "stat5";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat52] = string.Empty;
 
-                    string playervalue5 = ItemSlot + "value5:";
                     string playervalue52 = ItemSlot + "value5";
                     GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue52] = string.Empty;
 

@@ -245,18 +245,16 @@ public partial class MainMenu : MonoBehaviour
 				Transform getChild = GO_Panel.transform.GetChild (i);
 				GameObject.Destroy (getChild.gameObject);
 			}
-			string aString = w.text;
-			fightDetails = aString.Split (';');
-			int detailCount = fightDetails.Count();
+			fightDetails = w.text.Split (';');
+			int detailCount = fightDetails.Length;
 			string[] GO_id = new string[detailCount];
 			string[] GO_name = new string[detailCount];
 			string[] GO_level = new string[detailCount];
 			string[] GO_score = new string[detailCount];
-			int detailsCount;
 			// The split leaves one trailing segment after the last ';', and that segment is
 			// skipped. A body of "a;b;" gives 3 parts and 2 rows. A body without a final ';' loses
 			// its last fight, and an empty body gives no rows.
-			detailsCount = detailCount - 1;
+			int detailsCount = detailCount - 1;
 			for (int i = 0; i < detailsCount; i++) {
 				GO_id [i] = GetDataValue (fightDetails [i], "targets_id:");
 				GO_name [i] = GetDataValue (fightDetails [i], "targets_displayname:");
