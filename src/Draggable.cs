@@ -60,7 +60,7 @@ public class Draggable : MonoBehaviour
 	// These are all the highlightable slots. Each one is reset to white after any drag ends.
 	string[] uis = {"Helm","Chest","Legs","Shield","Ring","Belt","Boots","Weapon"};
 	
-	for(int l = 8, i = 0; i < l; i++)
+	for(int i = 0; i < uis.Length; i++)
 		{
 			GameObject tempUI = GameObject.Find(uis[i]);
 			Image t = tempUI.GetComponent<Image>();

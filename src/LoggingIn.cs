@@ -119,9 +119,8 @@ public class LoggingIn : MonoBehaviour
             //INVENTORY
 
             string[] slots = {"inventory1","inventory2","inventory3","inventory4","inventory5","inventory6","inventory7","inventory8","inventory9","inventory10","inventory11","inventory12","helm","chest","legs","shield","ring","belt","boots","weapon"};
-            int c = 20;
 
-            for ( int i = 0; i < c; i++ )
+            for ( int i = 0; i < slots.Length; i++ )
             {
                 string siitemtypetype = slots[i] + "type:";
                 string siitemtype = slots[i] + "type";

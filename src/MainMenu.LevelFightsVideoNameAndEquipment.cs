@@ -338,8 +338,7 @@ void showEquipment() // visually show current user's equipment
 {
 GameObject[] availableslots = { Inventory1, Inventory2, Inventory3, Inventory4, Inventory5, Inventory6, Inventory7, Inventory8, Inventory9, Inventory10, Inventory11, Inventory12, Helm, Chest, Legs, Shield, Ring, Belt, Boots, Weapon };
 string[] itemslots2 = { "inventory1", "inventory2", "inventory3", "inventory4", "inventory5", "inventory6", "inventory7", "inventory8", "inventory9", "inventory10", "inventory11", "inventory12", "helm", "chest", "legs", "shield", "ring", "belt", "boots", "weapon" };
-int totalitems = 20;
-for (int i = 0; i < totalitems; i++)
+for (int i = 0; i < itemslots2.Length; i++)
 {
 string itemslot = itemslots2 [i];
 string itemslotname = itemslot+"itemvalue";

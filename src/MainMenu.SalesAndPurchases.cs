@@ -242,7 +242,7 @@ public partial class MainMenu : MonoBehaviour {
 				string[] inventory = { "inventory1", "inventory2", "inventory3", "inventory4", "inventory5",
 			                           "inventory6", "inventory7", "inventory8",
 			                           "inventory9", "inventory10", "inventory11", "inventory12"};
-				for (int i = 12, j = 0; j < i; j++) {
+				for (int j = 0; j < inventoryContainer.Length; j++) {
 			    	GameObject item = inventoryContainer[j];
                 	Image image = item.GetComponent<Image>();
 			    	image.sprite = Resources.Load<Sprite>("Images/blank");
