@@ -27,8 +27,8 @@ public class Clickable_fightbutton : MonoBehaviour, IPointerClickHandler, IPoint
 		// Below one energy no request is sent, and only the no-energy canvas is shown.
 		if(energies < 1)
 		{
-			GameObject tempColor = GameObject.Find("Canvas_noenergy");
-			Canvas theCanvas = tempColor.GetComponent<Canvas>();
+			GameObject canvasnoenergy = GameObject.Find("Canvas_noenergy");
+			Canvas theCanvas = canvasnoenergy.GetComponent<Canvas>();
 			theCanvas.enabled = true;
 		}
 		else
@@ -39,11 +39,11 @@ public class Clickable_fightbutton : MonoBehaviour, IPointerClickHandler, IPoint
 		
 			// The child order matters: index 1 must hold the fight id and index 2 the NPC marker
 			// text. Fewer than three Text children throws.
-			UnityEngine.UI.Text[] spans = this.GetComponentsInChildren<UnityEngine.UI.Text>();
+			UnityEngine.UI.Text[] rowtexts = this.GetComponentsInChildren<UnityEngine.UI.Text>();
 			
-			Text tempFightID = spans[1];
+			Text tempFightID = rowtexts[1];
 			string tempfightid = tempFightID.text;
-			Text tempFightNPC = spans[2];
+			Text tempFightNPC = rowtexts[2];
 			string tempfightnpc = tempFightNPC.text;
 			
 			GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["targetfightid"] = tempfightid;

@@ -25,8 +25,8 @@ public class Clickable_fightbuttonranked : MonoBehaviour, IPointerClickHandler, 
 			
 		if(energies < 1)
 		{
-			GameObject tempColor = GameObject.Find("Canvas_noenergy");
-			Canvas theCanvas = tempColor.GetComponent<Canvas>();
+			GameObject canvasnoenergy = GameObject.Find("Canvas_noenergy");
+			Canvas theCanvas = canvasnoenergy.GetComponent<Canvas>();
 			theCanvas.enabled = true;
 		}
 		else
@@ -36,11 +36,11 @@ public class Clickable_fightbuttonranked : MonoBehaviour, IPointerClickHandler, 
 		checkAttributeChangeUnsaved();	
 		// Index 1 must hold the fight id and index 2 the NPC marker, so this needs at least three
 		// Text children.
-		UnityEngine.UI.Text[] spans = this.GetComponentsInChildren<UnityEngine.UI.Text>();
+		UnityEngine.UI.Text[] rowtexts = this.GetComponentsInChildren<UnityEngine.UI.Text>();
 			
-			Text tempFightID = spans[1];
+			Text tempFightID = rowtexts[1];
 			string tempfightid = tempFightID.text;
-			Text tempFightNPC = spans[2];
+			Text tempFightNPC = rowtexts[2];
 			string tempfightnpc = tempFightNPC.text;
 			
 		GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["targetfightid"] = tempfightid;

@@ -24,8 +24,8 @@ public class Clickable_revengebutton : MonoBehaviour
 			
 		if(energies < 1)
 		{
-			GameObject tempColor = GameObject.Find("Canvas_noenergy");
-			Canvas theCanvas = tempColor.GetComponent<Canvas>();
+			GameObject canvasnoenergy = GameObject.Find("Canvas_noenergy");
+			Canvas theCanvas = canvasnoenergy.GetComponent<Canvas>();
 			theCanvas.enabled = true;
 		}
 		else
@@ -47,8 +47,8 @@ public class Clickable_revengebutton : MonoBehaviour
 			
 		if(energies < 1)
 		{
-			GameObject tempColor = GameObject.Find("Canvas_noenergy");
-			Canvas theCanvas = tempColor.GetComponent<Canvas>();
+			GameObject canvasnoenergy = GameObject.Find("Canvas_noenergy");
+			Canvas theCanvas = canvasnoenergy.GetComponent<Canvas>();
 			theCanvas.enabled = true;
 		}
 		else

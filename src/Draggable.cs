@@ -23,10 +23,10 @@ public class Draggable : MonoBehaviour
 	// beneath it.
 	tempImage.raycastTarget = false;
 	string tempImageItemValue = name + "itemvalue";
-	string imagename = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[tempImageItemValue];
+	string itemvalue = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[tempImageItemValue];
 	
 	// A slot whose item value is "0" does not move and highlights nothing.
-	if(imagename == "0")
+	if(itemvalue == "0")
 	{
 		
 	}

@@ -176,8 +176,8 @@ public class EquipmentDropZone : MonoBehaviour, IDropHandler
             GameObject slothere = GameObject.Find(slotselected);
             string type = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[equiptype];
             string resourcefile = type + GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[equiprare];
-            Image[] slotimageurl = slothere.GetComponentsInChildren<Image>();
-            slotimageurl[0].sprite = Resources.Load<Sprite>("Images/" + resourcefile);
+            Image[] slotimages = slothere.GetComponentsInChildren<Image>();
+            slotimages[0].sprite = Resources.Load<Sprite>("Images/" + resourcefile);
 
             //relocate slot equip stats
             Text[] slotstats = slothere.GetComponentsInChildren<Text>();
@@ -196,8 +196,8 @@ public class EquipmentDropZone : MonoBehaviour, IDropHandler
             GameObject inventory = GameObject.Find(itemname);
             string inventorytype = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[itemtype];
             string resourcefileinv = inventorytype + GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[itemrare];
-            Image[] inventoryimageurl = inventory.GetComponentsInChildren<Image>();
-            inventoryimageurl[0].sprite = Resources.Load<Sprite>("Images/" + resourcefileinv);
+            Image[] inventoryimages = inventory.GetComponentsInChildren<Image>();
+            inventoryimages[0].sprite = Resources.Load<Sprite>("Images/" + resourcefileinv);
 
 
             //relocate inventory item stats

@@ -974,8 +974,8 @@ public class Fight : MonoBehaviour
 		yield return w;
 		if (w.error == null) 
 		{
-			double special = System.Double.Parse(w.text);
-			if(special == 1)
+			double maintenance = System.Double.Parse(w.text);
+			if(maintenance == 1)
 			{
 				SceneManager.LoadScene("Titlescreen");
 			}
@@ -1015,8 +1015,8 @@ public class Fight : MonoBehaviour
 		yield return w;
 		if (w.error == null) 
 		{
-			double special = System.Double.Parse(w.text);
-			if(special == 1)
+			double maintenance = System.Double.Parse(w.text);
+			if(maintenance == 1)
 			{
 				SceneManager.LoadScene("Titlescreen");
 			}

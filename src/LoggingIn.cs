@@ -7,7 +7,7 @@ using System;
 
 public class LoggingIn : MonoBehaviour
 {
-    private GameObject laodingscreen;
+    private GameObject loadingscreen;
     private Text loadingText;
     private string[] playerDetails;
 
@@ -50,8 +50,8 @@ public class LoggingIn : MonoBehaviour
     {
         enabled = true;
 
-        laodingscreen = GameObject.Find ("SceneLoader");
-        loadingText = laodingscreen.GetComponentInChildren<Text> ();
+        loadingscreen = GameObject.Find ("SceneLoader");
+        loadingText = loadingscreen.GetComponentInChildren<Text> ();
 
         string Description = Descriptions[UnityEngine.Random.Range(0, Descriptions.Length)];
 

@@ -52,50 +52,50 @@ tsl.text = "Already Claimed";
 }
 if (pointsleft > 0)
 {
-GameObject character = GameObject.Find("UpgradeStrength");
-Image image = character.GetComponentInChildren<Image>();
+GameObject arrow1 = GameObject.Find("UpgradeStrength");
+Image image = arrow1.GetComponentInChildren<Image>();
 image.enabled = true;
-Button button = character.GetComponentInChildren<Button>();
+Button button = arrow1.GetComponentInChildren<Button>();
 button.enabled = true;
-GameObject character2 = GameObject.Find("UpgradeDexterity");
-Image image2 = character2.GetComponentInChildren<Image>();
+GameObject arrow2 = GameObject.Find("UpgradeDexterity");
+Image image2 = arrow2.GetComponentInChildren<Image>();
 image2.enabled = true;
-Button button2 = character2.GetComponentInChildren<Button>();
+Button button2 = arrow2.GetComponentInChildren<Button>();
 button2.enabled = true;
-GameObject character3 = GameObject.Find("UpgradeIntellect");
-Image image3 = character3.GetComponentInChildren<Image>();
+GameObject arrow3 = GameObject.Find("UpgradeIntellect");
+Image image3 = arrow3.GetComponentInChildren<Image>();
 image3.enabled = true;
-Button button3 = character3.GetComponentInChildren<Button>();
+Button button3 = arrow3.GetComponentInChildren<Button>();
 button3.enabled = true;
-GameObject character4 = GameObject.Find("UpgradeFocus");
-Image image4 = character4.GetComponentInChildren<Image>();
+GameObject arrow4 = GameObject.Find("UpgradeFocus");
+Image image4 = arrow4.GetComponentInChildren<Image>();
 image4.enabled = true;
-Button button4 = character4.GetComponentInChildren<Button>();
+Button button4 = arrow4.GetComponentInChildren<Button>();
 button4.enabled = true;
-GameObject character5 = GameObject.Find("UpgradeStamina");
-Image image5 = character5.GetComponentInChildren<Image>();
+GameObject arrow5 = GameObject.Find("UpgradeStamina");
+Image image5 = arrow5.GetComponentInChildren<Image>();
 image5.enabled = true;
-Button button5 = character5.GetComponentInChildren<Button>();
+Button button5 = arrow5.GetComponentInChildren<Button>();
 button5.enabled = true;
-GameObject character6 = GameObject.Find("UpgradeRegen");
-Image image6 = character6.GetComponentInChildren<Image>();
+GameObject arrow6 = GameObject.Find("UpgradeRegen");
+Image image6 = arrow6.GetComponentInChildren<Image>();
 image6.enabled = true;
-Button button6 = character6.GetComponentInChildren<Button>();
+Button button6 = arrow6.GetComponentInChildren<Button>();
 button6.enabled = true;
-GameObject character7 = GameObject.Find("UpgradeAgility");
-Image image7 = character7.GetComponentInChildren<Image>();
+GameObject arrow7 = GameObject.Find("UpgradeAgility");
+Image image7 = arrow7.GetComponentInChildren<Image>();
 image7.enabled = true;
-Button button7 = character7.GetComponentInChildren<Button>();
+Button button7 = arrow7.GetComponentInChildren<Button>();
 button7.enabled = true;
-GameObject character8 = GameObject.Find("UpgradeArmor");
-Image image8 = character8.GetComponentInChildren<Image>();
+GameObject arrow8 = GameObject.Find("UpgradeArmor");
+Image image8 = arrow8.GetComponentInChildren<Image>();
 image8.enabled = true;
-Button button8 = character8.GetComponentInChildren<Button>();
+Button button8 = arrow8.GetComponentInChildren<Button>();
 button8.enabled = true;
-GameObject character9 = GameObject.Find("UpgradeResistance");
-Image image9 = character9.GetComponentInChildren<Image>();
+GameObject arrow9 = GameObject.Find("UpgradeResistance");
+Image image9 = arrow9.GetComponentInChildren<Image>();
 image9.enabled = true;
-Button button9 = character9.GetComponentInChildren<Button>();
+Button button9 = arrow9.GetComponentInChildren<Button>();
 button9.enabled = true;
 }
 upgradeButtononArenaPage();
@@ -337,10 +337,10 @@ SceneManager.LoadScene("Titlescreen");
 void showEquipment() // visually show current user's equipment
 {
 GameObject[] availableslots = { Inventory1, Inventory2, Inventory3, Inventory4, Inventory5, Inventory6, Inventory7, Inventory8, Inventory9, Inventory10, Inventory11, Inventory12, Helm, Chest, Legs, Shield, Ring, Belt, Boots, Weapon };
-string[] itemslots2 = { "inventory1", "inventory2", "inventory3", "inventory4", "inventory5", "inventory6", "inventory7", "inventory8", "inventory9", "inventory10", "inventory11", "inventory12", "helm", "chest", "legs", "shield", "ring", "belt", "boots", "weapon" };
-for (int i = 0; i < itemslots2.Length; i++)
+string[] itemslots = { "inventory1", "inventory2", "inventory3", "inventory4", "inventory5", "inventory6", "inventory7", "inventory8", "inventory9", "inventory10", "inventory11", "inventory12", "helm", "chest", "legs", "shield", "ring", "belt", "boots", "weapon" };
+for (int i = 0; i < itemslots.Length; i++)
 {
-string itemslot = itemslots2 [i];
+string itemslot = itemslots [i];
 string itemslotname = itemslot+"itemvalue";
 string itemslotvalue = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[itemslotname];
 if (itemslotvalue == "0")

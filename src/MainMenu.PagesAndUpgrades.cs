@@ -16,11 +16,11 @@ public partial class MainMenu : MonoBehaviour
         // The reset price is the player's level. Both values are stored as strings in the shared
         // library and go through double.Parse, so a non-numeric value throws a FormatException
         // before any canvas is switched.
-        double sce = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
+        double coins = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
         double lvl = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"]);
         // The reset button is usable only when coins strictly exceed the level. For example, with
         // 10 coins at level 10 it stays disabled, and with 11 coins it is enabled.
-        if (sce > lvl)
+        if (coins > lvl)
         {
             Button myButton = GameObject.Find("ResetButton").GetComponent<Button>();
             myButton.enabled = true;

@@ -26,23 +26,23 @@ public partial class MainMenu : MonoBehaviour {
         {
             // The reply is split on ';' and only the first segment is read. Both the response text
             // and the slot come from that segment.
-            string[] idlist = p.text.Split(';');
-            string ISChar = GetDataValue(idlist[0], "response:");
+            string[] purchasedata = p.text.Split(';');
+            string response = GetDataValue(purchasedata[0], "response:");
             // ItemSlot is the server-chosen free slot prefix. The item fields below are stored
             // under keys formed by appending a field name to it, such as ItemSlot + "type".
-            string ItemSlot = GetDataValue(idlist[0], "slot:");
+            string ItemSlot = GetDataValue(purchasedata[0], "slot:");
 
                 // Response checks are exact, case-sensitive string matches. Any other reply text
                 // falls through with no change and no log.
-                if (ISChar == "not enough coins")
+                if (response == "not enough coins")
                 {
                 Debug.Log("Not enough coins");
                 }
-                if (ISChar == "no spaces")
+                if (response == "no spaces")
                 {
                 Debug.Log("Your inventory is full");
                 }
-                if (ISChar == "purchase successful")
+                if (response == "purchase successful")
                 {
                 Debug.Log("Purchase Success");
 
@@ -69,45 +69,45 @@ public partial class MainMenu : MonoBehaviour {
                 // item in that slot remains.
                 if (itempurchase == "white")
                 {
-                    string playertype2 = ItemSlot + "type";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playertype2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitetype"];
+                    string playertype = ItemSlot + "type";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playertype] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitetype"];
 
-                    string playeritemvalue2 = ItemSlot + "itemvalue";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemvalue2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhiteitemvalue"];
+                    string playeritemvalue = ItemSlot + "itemvalue";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemvalue] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhiteitemvalue"];
 
-                    string playeritemrare2 = ItemSlot + "itemrare";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemrare2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhiteitemrare"];
+                    string playeritemrare = ItemSlot + "itemrare";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemrare] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhiteitemrare"];
 
-                    string playerstat12 = ItemSlot + "stat1";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitestat1"];
+                    string playerstat1 = ItemSlot + "stat1";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat1] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitestat1"];
 
-                    string playervalue12 = ItemSlot + "value1";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitevalue1"];
+                    string playervalue1 = ItemSlot + "value1";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue1] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomwhitevalue1"];
 
-                    string playerstat22 = ItemSlot + "stat2";
+                    string playerstat2 = ItemSlot + "stat2";
                     // These empty strings mark the unused stat lines of a one-stat item.
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat22] = string.Empty;
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat2] = string.Empty;
 
-                    string playervalue22 = ItemSlot + "value2";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue22] = string.Empty;
+                    string playervalue2 = ItemSlot + "value2";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue2] = string.Empty;
 
-                    string playerstat32 = ItemSlot + "stat3";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat32] = string.Empty;
+                    string playerstat3 = ItemSlot + "stat3";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat3] = string.Empty;
 
-                    string playervalue32 = ItemSlot + "value3";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue32] = string.Empty;
+                    string playervalue3 = ItemSlot + "value3";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue3] = string.Empty;
 
-                    string playerstat42 = ItemSlot + "stat4";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat42] = string.Empty;
+                    string playerstat4 = ItemSlot + "stat4";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat4] = string.Empty;
 
-                    string playervalue42 = ItemSlot + "value4";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue42] = string.Empty;
+                    string playervalue4 = ItemSlot + "value4";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue4] = string.Empty;
 
-                    string playerstat52 = ItemSlot + "stat5";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat52] = string.Empty;
+                    string playerstat5 = ItemSlot + "stat5";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat5] = string.Empty;
 
-                    string playervalue52 = ItemSlot + "value5";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue52] = string.Empty;
+                    string playervalue5 = ItemSlot + "value5";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue5] = string.Empty;
 					
 					// The equipment view opens only after every slot key has been written, so it
 					// never reads a half-filled slot.
@@ -117,44 +117,44 @@ public partial class MainMenu : MonoBehaviour {
                 // cleared for the same reason as in the white branch.
                 if (itempurchase == "green")
                 {
-                    string playertype2 = ItemSlot + "type";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playertype2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreentype"];
+                    string playertype = ItemSlot + "type";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playertype] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreentype"];
 
-                    string playeritemvalue2 = ItemSlot + "itemvalue";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemvalue2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenitemvalue"];
+                    string playeritemvalue = ItemSlot + "itemvalue";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemvalue] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenitemvalue"];
 
-                    string playeritemrare2 = ItemSlot + "itemrare";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemrare2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenitemrare"];
+                    string playeritemrare = ItemSlot + "itemrare";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playeritemrare] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenitemrare"];
 
-                    string playerstat12 = ItemSlot + "stat1";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenstat1"];
+                    string playerstat1 = ItemSlot + "stat1";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat1] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenstat1"];
 
-                    string playervalue12 = ItemSlot + "value1";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue12] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenvalue1"];
+                    string playervalue1 = ItemSlot + "value1";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue1] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenvalue1"];
 
-                    string playerstat22 = ItemSlot + "stat2";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat22] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenstat2"];
+                    string playerstat2 = ItemSlot + "stat2";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenstat2"];
 
-                    string playervalue22 = ItemSlot + "value2";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue22] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenvalue2"];
+                    string playervalue2 = ItemSlot + "value2";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue2] = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["randomgreenvalue2"];
 
-                    string playerstat32 = ItemSlot + "stat3";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat32] = string.Empty;
+                    string playerstat3 = ItemSlot + "stat3";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat3] = string.Empty;
 
-                    string playervalue32 = ItemSlot + "value3";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue32] = string.Empty;
+                    string playervalue3 = ItemSlot + "value3";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue3] = string.Empty;
 
-                    string playerstat42 = ItemSlot + "stat4";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat42] = string.Empty;
+                    string playerstat4 = ItemSlot + "stat4";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat4] = string.Empty;
 
-                    string playervalue42 = ItemSlot + "value4";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue42] = string.Empty;
+                    string playervalue4 = ItemSlot + "value4";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue4] = string.Empty;
 
-                    string playerstat52 = ItemSlot + "stat5";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat52] = string.Empty;
+                    string playerstat5 = ItemSlot + "stat5";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playerstat5] = string.Empty;
 
-                    string playervalue52 = ItemSlot + "value5";
-                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue52] = string.Empty;
+                    string playervalue5 = ItemSlot + "value5";
+                    GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playervalue5] = string.Empty;
 
 					Equipment_Activated();
                 }
@@ -422,9 +422,9 @@ public partial class MainMenu : MonoBehaviour {
     {
         // The form is sent with no fields, and passing a form makes WWW issue a POST. The reply is
         // handled by the Leaderboard coroutine.
-        WWWForm dreamteamform = new WWWForm();
-        string urlllaa = "https://game-server.example/unitymmleaderboards.php";
-        WWW itemsfetched = new WWW(urlllaa, dreamteamform);
-        StartCoroutine(Leaderboard(itemsfetched));
+        WWWForm form = new WWWForm();
+        string url = "https://game-server.example/unitymmleaderboards.php";
+        WWW w = new WWW(url, form);
+        StartCoroutine(Leaderboard(w));
     }
 }

@@ -12,8 +12,8 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void toggleInventory9() {
 		string inventoryItem = "inventory9itemvalue";
-		string currentLevel = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
-		if (currentLevel == "0") {
+		string itemValue = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
+		if (itemValue == "0") {
 			Canvas_Inventory9.enabled = false;
 		}
 		else if (Canvas_Inventory9.enabled) {
@@ -26,8 +26,8 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void toggleInventory10() {
 		string inventoryItem = "inventory10itemvalue";
-		string currentLevel = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
-		if (currentLevel == "0") {
+		string itemValue = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
+		if (itemValue == "0") {
 			Canvas_Inventory10.enabled = false;
 		}
 		else if (Canvas_Inventory10.enabled) {
@@ -40,8 +40,8 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void toggleInventory11() {
 		string inventoryItem = "inventory11itemvalue";
-		string currentLevel = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
-		if (currentLevel == "0") {
+		string itemValue = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
+		if (itemValue == "0") {
 			Canvas_Inventory11.enabled = false;
 		}
 		else if (Canvas_Inventory11.enabled) {
@@ -54,8 +54,8 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void toggleInventory12() {
 		string inventoryItem = "inventory12itemvalue";
-		string currentLevel = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
-		if (currentLevel == "0") {
+		string itemValue = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[inventoryItem];
+		if (itemValue == "0") {
 			Canvas_Inventory12.enabled = false;
 		}
 		else if (Canvas_Inventory12.enabled) {
@@ -482,9 +482,9 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void purchaseReset() {
 		double currentCoins = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
-		double currentLevel = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"]);
-		if (currentCoins >= currentLevel) {
-		    itembought = currentLevel;
+		double itemValue = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"]);
+		if (currentCoins >= itemValue) {
+		    itembought = itemValue;
 	        itempurchase = "reset";
 	        WWWForm form = new WWWForm();
 			form.AddField("UserEmail", SceneDataShare.userDataEmail);

@@ -17,19 +17,19 @@ public partial class MainMenu : MonoBehaviour
 
 		// Every later read also goes through this same lookup, so a missing "Main Library" object
 		// or missing key fails the whole of Start.
-		string URL = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["character"];
+		string charactersprite = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["character"];
 		Image characterpicture = Character_Image_Character_Sheet.GetComponent<Image>();
 		// The same character sprite is loaded from Resources under "Images/" for each of the five
 		// sheets, so the stored value must match a sprite path there.
-		characterpicture.sprite = Resources.Load<Sprite>("Images/"+URL);
+		characterpicture.sprite = Resources.Load<Sprite>("Images/"+charactersprite);
 		characterpicture = Character_Image_Equipment_Sheet.GetComponent<Image>();
-		characterpicture.sprite = Resources.Load<Sprite>("Images/"+URL);
+		characterpicture.sprite = Resources.Load<Sprite>("Images/"+charactersprite);
 		characterpicture = Character_Image_Money_Sheet.GetComponent<Image>();
-		characterpicture.sprite = Resources.Load<Sprite>("Images/"+URL);
+		characterpicture.sprite = Resources.Load<Sprite>("Images/"+charactersprite);
 		characterpicture = Character_Image_Arena_Sheet.GetComponent<Image>();
-		characterpicture.sprite = Resources.Load<Sprite>("Images/"+URL);
+		characterpicture.sprite = Resources.Load<Sprite>("Images/"+charactersprite);
 		characterpicture = Character_Image_Ranked_Sheet.GetComponent<Image>();
-		characterpicture.sprite = Resources.Load<Sprite>("Images/"+URL);
+		characterpicture.sprite = Resources.Load<Sprite>("Images/"+charactersprite);
 
 		// double.Parse throws on empty or non-numeric text and follows the current culture's
 		// decimal separator, so stored numbers must be plain digits.
@@ -388,7 +388,7 @@ public partial class MainMenu : MonoBehaviour
 		}
 
 		
-		double revengedcheck = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["firstlogin"]);
+		double firstlogin = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["firstlogin"]);
 		// Each page switch writes "2" to firstlogin, so returning to the menu does not count as a
 		// first login again; firstlogin is read just above. The switch runs before the daily reward
 		// and no-energy canvases open below, so both stay open on arrival.
@@ -473,7 +473,7 @@ public partial class MainMenu : MonoBehaviour
 		
 		// A stored 1 marks the first login of the day. The welcome text names the player and the
 		// ten energy they were given.
-		if(revengedcheck == 1)
+		if(firstlogin == 1)
 		{
 		Text tempdaily = Canvas_DailyReward.GetComponentInChildren<Text>();
 		tempdaily.text = "Welcome back "+GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["displayname"]+"\n\n You have received 10 energy for logging in today.";
@@ -493,10 +493,10 @@ public partial class MainMenu : MonoBehaviour
 		Ranked_Activated();
 		}
 		
-		double justregisterd = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["justregistered"]);
+		double justregistered = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["justregistered"]);
 		// A stored value below 1 opens the new-player prompt. It is not closed by the page switch
 		// above because it comes after it.
-		if(justregisterd < 1)
+		if(justregistered < 1)
 		{
 			Canvas_NewPlayer.enabled = true;
 		}

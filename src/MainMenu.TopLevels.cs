@@ -20,11 +20,11 @@ public partial class MainMenu : MonoBehaviour
 		// GameObject.Find matches the exact object name and only returns active objects. The
 		// heading object must be active when this runs, or the call returns null and the next line
 		// throws.
-		GameObject text2 = GameObject.Find("Leaderboard Description");
+		GameObject description = GameObject.Find("Leaderboard Description");
         // Takes the first Text found on the heading object or below it, so the heading must be the
         // first Text in that hierarchy.
-        Text what2 = text2.GetComponentInChildren<Text>();
-		what2.text = "Leaderboard: highest level players";
+        Text descriptiontext = description.GetComponentInChildren<Text>();
+		descriptiontext.text = "Leaderboard: highest level players";
 		// Only a prize made wholly of ASCII or Unicode decimal digits, such as "500", gets the
 		// country code. "500.00", "$500", " 500" and an empty string do not match and are shown as
 		// they are. In .NET, $ also matches before a final newline, so "500\n" counts as numeric.
@@ -133,11 +133,11 @@ public partial class MainMenu : MonoBehaviour
 	/// place of "toplevel", and the same ten-row, three-column layout rules apply.
 	/// </summary>
 	public void showTopLevelIncreased(){
-		GameObject text2 = GameObject.Find("Leaderboard Description");
-        Text what2 = text2.GetComponentInChildren<Text>();
+		GameObject description = GameObject.Find("Leaderboard Description");
+        Text descriptiontext = description.GetComponentInChildren<Text>();
 		// The heading text is fixed here rather than read from the library, so both boards always
 		// show English headings.
-		what2.text = "Leaderboard: most levels increased this month";
+		descriptiontext.text = "Leaderboard: most levels increased this month";
 		// The increase board uses the same numeric-prize rule. Its prize keys are tagged
 		// separately from the top-level ones, so each board's prizes get the suffix only once.
 		if (Regex.IsMatch(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["toplevelincreaseprize1"], @"^\d+$"))

@@ -360,32 +360,32 @@ public partial class MainMenu : MonoBehaviour
 				// The response body is used as the key prefix for the awarded item. A body of
 				// "item7" writes "item7type", "item7itemvalue", "item7stat1" and so on. The server
 				// must return an item slot name.
-				string aString = w.text;
-				string tempname1 = aString + "type";
+				string itemslot = w.text;
+				string tempname1 = itemslot + "type";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname1] = "Shield";
-				string tempname2 = aString + "itemvalue";
+				string tempname2 = itemslot + "itemvalue";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname2] = "10";
-				string tempname3 = aString + "itemrare";
+				string tempname3 = itemslot + "itemrare";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname3] = "5";
-				string tempname4 = aString + "stat1";
+				string tempname4 = itemslot + "stat1";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname4] = "Stamina";
-				string tempname5 = aString + "value1";
+				string tempname5 = itemslot + "value1";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname5] = "5";
-				string tempname6 = aString + "stat2";
+				string tempname6 = itemslot + "stat2";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname6] = "Regen";
-				string tempname7 = aString + "value2";
+				string tempname7 = itemslot + "value2";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname7] = "5";
-				string tempname8 = aString + "stat3";
+				string tempname8 = itemslot + "stat3";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname8] = "Agility";
-				string tempname9 = aString + "value3";
+				string tempname9 = itemslot + "value3";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname9] = "5";
-				string tempname10 = aString + "stat4";
+				string tempname10 = itemslot + "stat4";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname10] = "Armor";
-				string tempname11 = aString + "value4";
+				string tempname11 = itemslot + "value4";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname11] = "5";
-				string tempname12 = aString + "stat5";
+				string tempname12 = itemslot + "stat5";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname12] = "Resistance";
-				string tempname13 = aString + "value5";
+				string tempname13 = itemslot + "value5";
 				GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [tempname13] = "5";
 				// Bonuses toggles the canvas, so the panel closes here only if it was open.
 				Bonuses ();

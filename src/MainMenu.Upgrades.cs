@@ -196,8 +196,8 @@ public partial class MainMenu : MonoBehaviour {
 		form.AddField ("tempagility", tempagility.ToString());
 		form.AddField ("temparmor", temparmor.ToString());
 		form.AddField ("tempresistance", tempresistance.ToString());
-		string url_login = "https://game-server.example/unitymmupgrade.php";
-		WWW w = new WWW(url_login, form);
+		string url = "https://game-server.example/unitymmupgrade.php";
+		WWW w = new WWW(url, form);
 		StartCoroutine(upgradeAttempt(w));
 	}
 
@@ -416,8 +416,8 @@ public partial class MainMenu : MonoBehaviour {
 	public void Upgrade_Level() {
 		WWWForm form = new WWWForm();
 		form.AddField ("UserEmail", SceneDataShare.userDataEmail);
-		string url_login = "https://game-server.example/unitymmupgradelevel.php";
-		WWW w = new WWW(url_login, form);
+		string url = "https://game-server.example/unitymmupgradelevel.php";
+		WWW w = new WWW(url, form);
 		StartCoroutine(upgradeLevel(w));
 	}
 
