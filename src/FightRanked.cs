@@ -83,8 +83,8 @@ public class FightRanked : MonoBehaviour {
 		img1.sprite = Resources.Load<Sprite>("Images/"+character);
 		
 		string mcharacter = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["mcharacter"];
-		Image img4 = Character_Image_Opponent_Sheet.GetComponent<Image>();
-		img4.sprite = Resources.Load<Sprite>("Images/"+mcharacter);
+		Image img2 = Character_Image_Opponent_Sheet.GetComponent<Image>();
+		img2.sprite = Resources.Load<Sprite>("Images/"+mcharacter);
 
 		Canvas_victory.enabled = false;
 		Canvas_defeat.enabled = false;

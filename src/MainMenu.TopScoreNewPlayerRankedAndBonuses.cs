@@ -247,35 +247,35 @@ public partial class MainMenu : MonoBehaviour
 			}
 			fightDetails = w.text.Split (';');
 			int detailCount = fightDetails.Length;
-			string[] GO_id = new string[detailCount];
-			string[] GO_name = new string[detailCount];
-			string[] GO_level = new string[detailCount];
-			string[] GO_score = new string[detailCount];
+			string[] targetsid = new string[detailCount];
+			string[] targetsdisplayname = new string[detailCount];
+			string[] targetslevel = new string[detailCount];
+			string[] targetsscore = new string[detailCount];
 			// The split leaves one trailing segment after the last ';', and that segment is
 			// skipped. A body of "a;b;" gives 3 parts and 2 rows. A body without a final ';' loses
 			// its last fight, and an empty body gives no rows.
 			int detailsCount = detailCount - 1;
 			for (int i = 0; i < detailsCount; i++) {
-				GO_id [i] = GetDataValue (fightDetails [i], "targets_id:");
-				GO_name [i] = GetDataValue (fightDetails [i], "targets_displayname:");
-				GO_level [i] = GetDataValue (fightDetails [i], "targets_level:");
-				GO_score [i] = GetDataValue (fightDetails [i], "targets_score:");
+				targetsid [i] = GetDataValue (fightDetails [i], "targets_id:");
+				targetsdisplayname [i] = GetDataValue (fightDetails [i], "targets_displayname:");
+				targetslevel [i] = GetDataValue (fightDetails [i], "targets_level:");
+				targetsscore [i] = GetDataValue (fightDetails [i], "targets_score:");
 				// double.Parse throws on a missing or non-numeric score. That ends the coroutine,
 				// so later rows are not built and the ad buttons below are never updated.
-				double xScore = double.Parse(GO_score [i]);
+				double xScore = double.Parse(targetsscore [i]);
 				GameObject newObject = Instantiate (Resources.Load ("AvailableFightRanked")) as GameObject;
 				// The row is named by its position in this response, starting at 0.
 				newObject.name = i.ToString ();
 				Text[] TS = newObject.GetComponentsInChildren<Text> ();
-				TS [0].text = GO_level [i];
+				TS [0].text = targetslevel [i];
 				// These indices depend on the child Text order inside the AvailableFightRanked
 				// prefab. Index 3 is left as the prefab set it, and index 6 is hidden. The prefab
 				// needs at least seven Texts.
 				TS [6].enabled = false;
-				TS [1].text = GO_name [i];
-				TS [2].text = GO_score [i];
-				TS [4].text = GO_id [i];
-				TS [5].text = GO_name [i];
+				TS [1].text = targetsdisplayname [i];
+				TS [2].text = targetsscore [i];
+				TS [4].text = targetsid [i];
+				TS [5].text = targetsdisplayname [i];
 				// SetParent keeps the world transform by default, so the scale may be changed to
 				// fit the panel. The next line restores a scale of 1.
 				newObject.transform.SetParent (GO_Panel.transform);
