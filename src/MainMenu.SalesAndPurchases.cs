@@ -482,9 +482,9 @@ public partial class MainMenu : MonoBehaviour {
 
 	public void purchaseReset() {
 		double currentCoins = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coins"]);
-		double itemValue = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"]);
-		if (currentCoins >= itemValue) {
-		    itembought = itemValue;
+		double currentLevel = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["level"]);
+		if (currentCoins >= currentLevel) {
+		    itembought = currentLevel;
 	        itempurchase = "reset";
 	        WWWForm form = new WWWForm();
 			form.AddField("UserEmail", SceneDataShare.userDataEmail);
